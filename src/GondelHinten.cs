@@ -1,0 +1,230 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+/// <summary>
+/// Switch for the rear gondola lights: F5 or mouse clicks rotate it between posAUS and posAN, and
+/// while the panel is on it runs a three-step chase and lights the gondola spots.
+/// </summary>
+[Serializable]
+public class GondelHinten : MonoBehaviour
+{
+  public Material AUS = null;
+  public Material AN = null;
+  public GameObject A = null;
+  public GameObject B = null;
+  public GameObject C = null;
+  public GameObject A2 = null;
+  public GameObject B2 = null;
+  public GameObject C2 = null;
+  public GameObject A3 = null;
+  public GameObject B3 = null;
+  public GameObject C3 = null;
+  public GameObject A4 = null;
+  public GameObject B4 = null;
+  public GameObject C4 = null;
+  public bool aktiv = false;
+  public Vector3 posAUS;
+  public Vector3 posAN;
+  public GameObject[] gondelspots = null;
+  public GameObject[] gondelspotmats = null;
+  public Material spotan = null;
+  public Material spotaus = null;
+  /// <summary>
+  /// Shared by every instance; cleared whenever the chase stops, so the spots stay dark until the
+  /// chase is restarted.
+  /// </summary>
+  [NonSerialized]
+  public static bool spots = true;
+
+  public virtual void Start()
+  {
+    ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+  }
+
+  public virtual void Update()
+  {
+    bool flag = true;
+    // Switching on is delayed by 0.1 s so the off-branch below doesn't see posAN in the same frame
+    // and turn the switch straight back off.
+    if (Input.GetKeyUp(KeyCode.F5) && ((Component) this).transform.localEulerAngles == this.posAUS)
+      ((MonoBehaviour) this).StartCoroutine(this.delay());
+    if (Input.GetKeyUp(KeyCode.F5) && ((Component) this).transform.localEulerAngles == this.posAN)
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+      ((Component) this).audio.Play();
+    }
+    // The state is read from the exact angle, so posAN and posAUS must be values the transform
+    // reports back unchanged; otherwise nothing ever starts or stops.
+    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN)
+    {
+      this.aktiv = true;
+      // Spots come back on only when the dropdown option allows them; the chase runs either way.
+      if (Dropdown.spots_m == flag)
+        GondelHinten.spots = true;
+      ((MonoBehaviour) this).StartCoroutine(this.programm1());
+    }
+    // This restart path is reached once the strobe has been released; aktiv is false because the
+    // strobe branch below stopped everything.
+    if ((int) Steuerung.stellung == 0 && ((Component) this).transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
+    {
+      this.aktiv = true;
+      if (Dropdown.spots_m == flag)
+        GondelHinten.spots = true;
+      ((MonoBehaviour) this).StartCoroutine(this.programm1());
+    }
+    // Holding the strobe stops this chase too; the two start branches above refuse to restart
+    // while Strobo.pos is set.
+    if ((int) Steuerung.stellung == 1 && this.aktiv || ((Component) this).transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
+    {
+      ((MonoBehaviour) this).StopAllCoroutines();
+      this.aktiv = false;
+      GondelHinten.spots = false;
+    }
+    // Runs every frame, so the lamps follow the spots flag and panel state at once; the else
+    // branch also blanks the chase materials each frame, overriding programm1 whenever spots are
+    // off.
+    if (Dropdown.spots_m == flag && GondelHinten.spots && (int) Steuerung.stellung == 0 && ((Component) this).transform.localEulerAngles == this.posAN)
+    {
+      ((Behaviour) this.gondelspots[0].light).enabled = flag;
+      ((Behaviour) this.gondelspots[1].light).enabled = flag;
+      ((Behaviour) this.gondelspots[2].light).enabled = flag;
+      ((Behaviour) this.gondelspots[3].light).enabled = flag;
+      ((Behaviour) this.gondelspots[4].light).enabled = flag;
+      ((Behaviour) this.gondelspots[5].light).enabled = flag;
+      ((Behaviour) this.gondelspots[6].light).enabled = flag;
+      ((Behaviour) this.gondelspots[7].light).enabled = flag;
+      ((Behaviour) this.gondelspots[8].light).enabled = flag;
+      ((Behaviour) this.gondelspots[9].light).enabled = flag;
+      ((Behaviour) this.gondelspots[10].light).enabled = flag;
+      ((Behaviour) this.gondelspots[11].light).enabled = flag;
+      ((Behaviour) this.gondelspots[12].light).enabled = flag;
+      ((Behaviour) this.gondelspots[13].light).enabled = flag;
+      ((Behaviour) this.gondelspots[14].light).enabled = flag;
+      ((Behaviour) this.gondelspots[15].light).enabled = flag;
+      ((Behaviour) this.gondelspots[16].light).enabled = flag;
+      ((Behaviour) this.gondelspots[17].light).enabled = flag;
+      ((Behaviour) this.gondelspots[18].light).enabled = flag;
+      ((Behaviour) this.gondelspots[19].light).enabled = flag;
+      ((Renderer) this.gondelspotmats[0].renderer).material = this.spotan;
+      ((Renderer) this.gondelspotmats[1].renderer).material = this.spotan;
+      ((Renderer) this.gondelspotmats[2].renderer).material = this.spotan;
+      ((Renderer) this.gondelspotmats[3].renderer).material = this.spotan;
+    }
+    else
+    {
+      ((Renderer) this.A.renderer).material = this.AUS;
+      ((Renderer) this.B.renderer).material = this.AUS;
+      ((Renderer) this.C.renderer).material = this.AUS;
+      ((Renderer) this.A2.renderer).material = this.AUS;
+      ((Renderer) this.B2.renderer).material = this.AUS;
+      ((Renderer) this.C2.renderer).material = this.AUS;
+      ((Renderer) this.A3.renderer).material = this.AUS;
+      ((Renderer) this.B3.renderer).material = this.AUS;
+      ((Renderer) this.C3.renderer).material = this.AUS;
+      ((Renderer) this.A4.renderer).material = this.AUS;
+      ((Renderer) this.B4.renderer).material = this.AUS;
+      ((Renderer) this.C4.renderer).material = this.AUS;
+      ((Behaviour) this.gondelspots[0].light).enabled = false;
+      ((Behaviour) this.gondelspots[1].light).enabled = false;
+      ((Behaviour) this.gondelspots[2].light).enabled = false;
+      ((Behaviour) this.gondelspots[3].light).enabled = false;
+      ((Behaviour) this.gondelspots[4].light).enabled = false;
+      ((Behaviour) this.gondelspots[5].light).enabled = false;
+      ((Behaviour) this.gondelspots[6].light).enabled = false;
+      ((Behaviour) this.gondelspots[7].light).enabled = false;
+      ((Behaviour) this.gondelspots[8].light).enabled = false;
+      ((Behaviour) this.gondelspots[9].light).enabled = false;
+      ((Behaviour) this.gondelspots[10].light).enabled = false;
+      ((Behaviour) this.gondelspots[11].light).enabled = false;
+      ((Behaviour) this.gondelspots[12].light).enabled = false;
+      ((Behaviour) this.gondelspots[13].light).enabled = false;
+      ((Behaviour) this.gondelspots[14].light).enabled = false;
+      ((Behaviour) this.gondelspots[15].light).enabled = false;
+      ((Behaviour) this.gondelspots[16].light).enabled = false;
+      ((Behaviour) this.gondelspots[17].light).enabled = false;
+      ((Behaviour) this.gondelspots[18].light).enabled = false;
+      ((Behaviour) this.gondelspots[19].light).enabled = false;
+      ((Renderer) this.gondelspotmats[0].renderer).material = this.spotaus;
+      ((Renderer) this.gondelspotmats[1].renderer).material = this.spotaus;
+      ((Renderer) this.gondelspotmats[2].renderer).material = this.spotaus;
+      ((Renderer) this.gondelspotmats[3].renderer).material = this.spotaus;
+    }
+  }
+
+  /// <summary>
+  /// Endless three-step chase over the four A/B/C groups; each step lights one lamp and darkens the
+  /// one before, 0.05 s per step, 0.15 s per cycle. Stopped only through StopAllCoroutines.
+  /// </summary>
+  public virtual IEnumerator programm1()
+  {
+    while (true)
+    {
+      ((Renderer) this.A.renderer).material = this.AN;
+      ((Renderer) this.C.renderer).material = this.AUS;
+      ((Renderer) this.A2.renderer).material = this.AN;
+      ((Renderer) this.C2.renderer).material = this.AUS;
+      ((Renderer) this.A3.renderer).material = this.AN;
+      ((Renderer) this.C3.renderer).material = this.AUS;
+      ((Renderer) this.A4.renderer).material = this.AN;
+      ((Renderer) this.C4.renderer).material = this.AUS;
+      yield return new WaitForSeconds(0.05f);
+      ((Renderer) this.B.renderer).material = this.AN;
+      ((Renderer) this.A.renderer).material = this.AUS;
+      ((Renderer) this.B2.renderer).material = this.AN;
+      ((Renderer) this.A2.renderer).material = this.AUS;
+      ((Renderer) this.B3.renderer).material = this.AN;
+      ((Renderer) this.A3.renderer).material = this.AUS;
+      ((Renderer) this.B4.renderer).material = this.AN;
+      ((Renderer) this.A4.renderer).material = this.AUS;
+      yield return new WaitForSeconds(0.05f);
+      ((Renderer) this.C.renderer).material = this.AN;
+      ((Renderer) this.B.renderer).material = this.AUS;
+      ((Renderer) this.C2.renderer).material = this.AN;
+      ((Renderer) this.B2.renderer).material = this.AUS;
+      ((Renderer) this.C3.renderer).material = this.AN;
+      ((Renderer) this.B3.renderer).material = this.AUS;
+      ((Renderer) this.C4.renderer).material = this.AN;
+      ((Renderer) this.B4.renderer).material = this.AUS;
+      yield return new WaitForSeconds(0.05f);
+    }
+  }
+
+  /// <summary>
+  /// Left click switches on, right click off, with no check of the current angle, so a repeated
+  /// click replays the sound.
+  /// </summary>
+  public virtual void OnMouseOver()
+  {
+    bool mouseButtonUp = Input.GetMouseButtonUp(0);
+    if (mouseButtonUp)
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
+      ((Component) this).audio.Play();
+    }
+    bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
+    if (mouseButtonUp1)
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+      ((Component) this).audio.Play();
+    }
+  }
+
+  /// <summary>
+  /// Turns the switch to posAN one tenth of a second later, which keeps the same key release from
+  /// toggling it twice.
+  /// </summary>
+  public virtual IEnumerator delay()
+  {
+    yield return new WaitForSeconds(0.1f);
+    ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
+    ((Component) this).audio.Play();
+  }
+
+  public virtual void Main()
+  {
+  }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class J19 : MonoBehaviour {
+	public JingleStream JingleStream;
+	
+	void Update () {
+		if(Input.GetKeyUp("g")) {
+			// Only left shift counts, not right shift; mouse clicks need neither.
+			if(Input.GetKey("left shift")){ 
+			JingleStream.JingleNummer = 10;
+			StartCoroutine(JingleStream.laden());
+			}
+		}
+	}
+	
+	void OnMouseOver (){
+		if (Input.GetMouseButtonUp(0)){
+			JingleStream.JingleNummer = 10;
+			StartCoroutine(JingleStream.laden());
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang;
+
+/// <summary>
+/// Street lamp that is dark by day and lit at night, based on TagNacht2.time.
+/// </summary>
+[Serializable]
+public class Laterne : MonoBehaviour
+{
+  public Material AUS = null;
+  public Material AN = null;
+  public GameObject licht = null;
+  public TagNacht2 TagNacht2 = null;
+  public Shader shader1 = null;
+  public Shader shader2 = null;
+
+  public virtual void Start()
+  {
+  }
+
+  public virtual void Update()
+  {
+    int num;
+    // Day is 7 to 21 inclusive: at time 7 or 21 the lamp is off, at 6 or 22 it is on.
+    if (this.TagNacht2.time <= 21)
+      num = this.TagNacht2.time >= 7 ? 1 : 0;
+    else
+      num = 0;
+    // Material slot 1 must exist on this renderer, or the index throws every frame.
+    if (num != 0)
+    {
+      ((Renderer) ((Component) this).renderer).materials[1].shader = this.shader2;
+      ((Behaviour) this.licht.light).enabled = false;
+    }
+    else
+    {
+      ((Renderer) ((Component) this).renderer).materials[1].shader = this.shader1;
+      ((Behaviour) this.licht.light).enabled = true;
+    }
+  }
+
+  public virtual void Main()
+  {
+  }
+}

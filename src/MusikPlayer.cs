@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+[Serializable]
+public class MusikPlayer : MonoBehaviour
+{
+	public String[] SongNames;
+	
+	[NonSerialized]
+	public static int SongNummer;
+	public GameObject titel;
+	public String ttitel;
+	
+	[NonSerialized]
+	public static bool playeron;
+	[NonSerialized]
+	public static Boolean paused=true;
+	
+	/// <summary>
+	/// The song list is every .ogg file in the Music folder; if there are none, Update indexes an
+	/// empty array once the player is on.
+	/// </summary>
+	public virtual void Start()
+	{
+		SongNames = Directory.GetFiles(Application.dataPath + "/Music/", "*.ogg");
+	}
+	
+	public virtual void Update()
+	{
+		if (playeron)
+		{
+			ttitel = (SongNummer+1)+". " + Path.GetFileNameWithoutExtension(SongNames[SongNummer]);
+			
+			// This keeps the first 20 characters, for example a 27 character title becomes 20
+			// characters.
+			if (ttitel.Length > 20) ttitel = ttitel.Substring(0, (ttitel.Length + (20-ttitel.Length)));
+		}
+		else
+		{
+			ttitel = String.Empty;
+		}
+		
+		((TextMesh)titel.GetComponent(typeof(TextMesh))).text = ttitel.ToString();
+		
+		// Switching off also resets to the first song, so the next start always begins at song 1.
+		if (!playeron)
+		{
+			audio.Stop();
+			paused=true;
+			SongNummer=0;
+		}
+	}
+	
+	/// <summary>
+	/// Loads the current song from disk as a streamed OGG Vorbis clip and plays it once loading
+	/// finishes.
+	/// </summary>
+	public virtual System.Collections.IEnumerator laden()
+	{
+        WWW www = new WWW("file://" + SongNames[SongNummer]);
+        yield return www;
+        audio.clip = www.GetAudioClip(true, true, AudioType.OGGVORBIS);
+        audio.Play();
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Nachster : MonoBehaviour
+{
+	public MusikPlayer MusikPlayer;
+	
+	public virtual void Start()
+	{
+		
+	}
+	
+	public virtual void Update()
+	{
+		Boolean play = true;
+		// The guard stops at the last song, so the wrap to 0 below is never reached.
+		if (Input.GetKeyUp(KeyCode.O) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < ((Array)MusikPlayer.SongNames).Length - 1))
+		{
+			MusikPlayer.SongNummer++;
+			StartCoroutine(MusikPlayer.laden());
+			
+			if (MusikPlayer.SongNummer > ((Array)MusikPlayer.SongNames).Length - 1 )
+			{
+				MusikPlayer.SongNummer = 0;
+				StartCoroutine(MusikPlayer.laden());
+			}
+		}
+	}
+	
+	public virtual void OnMouseOver()
+	{
+		Boolean play = true;
+		if (Input.GetMouseButtonUp(0) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < ((Array)MusikPlayer.SongNames).Length - 1))
+		{
+			MusikPlayer.SongNummer++;
+			StartCoroutine(MusikPlayer.laden());
+			
+			if (MusikPlayer.SongNummer > ((Array)MusikPlayer.SongNames).Length - 1)
+			{
+				MusikPlayer.SongNummer = 0;
+				StartCoroutine(MusikPlayer.laden());
+			}
+		}
+	}
+}

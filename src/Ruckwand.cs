@@ -1,0 +1,201 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+/// <summary>
+/// Switch for the back wall lights (F2 or mouse): three independent loops for the chase lamps, the
+/// G row and the torch/volcano lamps.
+/// </summary>
+[Serializable]
+public class Ruckwand : MonoBehaviour
+{
+  public bool aktiv = false;
+  public Vector3 posAUS;
+  public Vector3 posAN;
+  public GameObject G1 = null;
+  public GameObject G2 = null;
+  public GameObject G3 = null;
+  public GameObject G4 = null;
+  public GameObject G5 = null;
+  public GameObject A = null;
+  public GameObject B = null;
+  public GameObject C = null;
+  public GameObject FackelR = null;
+  public GameObject FackelG = null;
+  public GameObject VulkanR = null;
+  public GameObject VulkanO = null;
+  public Material R_AUS = null;
+  public Material R_AN = null;
+  public Material G_AUS = null;
+  public Material G_AN = null;
+  public Material GR_AUS = null;
+  public Material GR_AN = null;
+  public Material O_AUS = null;
+  public Material O_AN = null;
+  public Material W_AUS = null;
+  public Material W_AN = null;
+
+  /// <summary>
+  /// Starts at posAUS so that the angle comparisons in Update start from the off state.
+  /// </summary>
+  public virtual void Start() => ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+
+  public virtual void Update()
+  {
+    bool flag = true;
+    if (Input.GetKeyUp(KeyCode.F2) && ((Component) this).transform.localEulerAngles == this.posAUS)
+      ((MonoBehaviour) this).StartCoroutine(this.delay());
+    if (Input.GetKeyUp(KeyCode.F2) && ((Component) this).transform.localEulerAngles == this.posAN)
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+      ((Component) this).audio.Play();
+    }
+    // The three loops start together but run on their own timers, so they drift apart.
+    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN)
+    {
+      this.aktiv = true;
+      ((MonoBehaviour) this).StartCoroutine(this.programm1());
+      ((MonoBehaviour) this).StartCoroutine(this.programm2());
+      ((MonoBehaviour) this).StartCoroutine(this.programm3());
+    }
+    if ((int) Steuerung.stellung == 0 && ((Component) this).transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
+    {
+      this.aktiv = true;
+      ((MonoBehaviour) this).StartCoroutine(this.programm1());
+      ((MonoBehaviour) this).StartCoroutine(this.programm2());
+      ((MonoBehaviour) this).StartCoroutine(this.programm3());
+    }
+    // Stopping by panel, switch or strobe ends all loops and sets every lamp to its off material,
+    // since the loops could be stopped midway through a step.
+    if ((int) Steuerung.stellung == 1 && this.aktiv || ((Component) this).transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
+    {
+      ((MonoBehaviour) this).StopAllCoroutines();
+      this.aktiv = false;
+      ((Renderer) this.G1.renderer).material = this.GR_AUS;
+      ((Renderer) this.G2.renderer).material = this.GR_AUS;
+      ((Renderer) this.G3.renderer).material = this.GR_AUS;
+      ((Renderer) this.G4.renderer).material = this.GR_AUS;
+      ((Renderer) this.G5.renderer).material = this.GR_AUS;
+      ((Renderer) this.A.renderer).material = this.W_AUS;
+      ((Renderer) this.B.renderer).material = this.W_AUS;
+      ((Renderer) this.C.renderer).material = this.W_AUS;
+      ((Renderer) this.FackelR.renderer).material = this.R_AUS;
+      ((Renderer) this.VulkanR.renderer).material = this.R_AUS;
+      ((Renderer) this.FackelG.renderer).material = this.G_AUS;
+      ((Renderer) this.VulkanO.renderer).material = this.O_AUS;
+    }
+  }
+
+  public virtual IEnumerator programm1()
+  {
+    while (true)
+    {
+      ((Renderer) this.A.renderer).material = this.W_AN;
+      ((Renderer) this.C.renderer).material = this.W_AUS;
+      yield return new WaitForSeconds(0.05f);
+      ((Renderer) this.B.renderer).material = this.W_AN;
+      ((Renderer) this.A.renderer).material = this.W_AUS;
+      yield return new WaitForSeconds(0.05f);
+      ((Renderer) this.C.renderer).material = this.W_AN;
+      ((Renderer) this.B.renderer).material = this.W_AUS;
+      yield return new WaitForSeconds(0.05f);
+    }
+  }
+
+  /// <summary>
+  /// Lights all five before the loop; inside it one lamp at a time goes dark, moving G1 to G5 every
+  /// 0.1 s.
+  /// </summary>
+  public virtual IEnumerator programm2()
+  {
+    ((Renderer) this.G1.renderer).material = this.GR_AN;
+    ((Renderer) this.G2.renderer).material = this.GR_AN;
+    ((Renderer) this.G3.renderer).material = this.GR_AN;
+    ((Renderer) this.G4.renderer).material = this.GR_AN;
+    ((Renderer) this.G5.renderer).material = this.GR_AN;
+    while (true)
+    {
+      ((Renderer) this.G1.renderer).material = this.GR_AUS;
+      ((Renderer) this.G2.renderer).material = this.GR_AN;
+      ((Renderer) this.G3.renderer).material = this.GR_AN;
+      ((Renderer) this.G4.renderer).material = this.GR_AN;
+      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      yield return new WaitForSeconds(0.1f);
+      ((Renderer) this.G1.renderer).material = this.GR_AN;
+      ((Renderer) this.G2.renderer).material = this.GR_AUS;
+      ((Renderer) this.G3.renderer).material = this.GR_AN;
+      ((Renderer) this.G4.renderer).material = this.GR_AN;
+      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      yield return new WaitForSeconds(0.1f);
+      ((Renderer) this.G1.renderer).material = this.GR_AN;
+      ((Renderer) this.G2.renderer).material = this.GR_AN;
+      ((Renderer) this.G3.renderer).material = this.GR_AUS;
+      ((Renderer) this.G4.renderer).material = this.GR_AN;
+      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      yield return new WaitForSeconds(0.1f);
+      ((Renderer) this.G1.renderer).material = this.GR_AN;
+      ((Renderer) this.G2.renderer).material = this.GR_AN;
+      ((Renderer) this.G3.renderer).material = this.GR_AN;
+      ((Renderer) this.G4.renderer).material = this.GR_AUS;
+      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      yield return new WaitForSeconds(0.1f);
+      ((Renderer) this.G1.renderer).material = this.GR_AN;
+      ((Renderer) this.G2.renderer).material = this.GR_AN;
+      ((Renderer) this.G3.renderer).material = this.GR_AN;
+      ((Renderer) this.G4.renderer).material = this.GR_AN;
+      ((Renderer) this.G5.renderer).material = this.GR_AUS;
+      yield return new WaitForSeconds(0.1f);
+    }
+  }
+
+  /// <summary>
+  /// Green and orange come on, red joins after 0.3 s, then all go off for 0.3 s: a 0.9 s cycle.
+  /// </summary>
+  public virtual IEnumerator programm3()
+  {
+    while (true)
+    {
+      ((Renderer) this.FackelG.renderer).material = this.G_AN;
+      ((Renderer) this.VulkanO.renderer).material = this.O_AN;
+      yield return new WaitForSeconds(0.3f);
+      ((Renderer) this.FackelR.renderer).material = this.R_AN;
+      ((Renderer) this.VulkanR.renderer).material = this.R_AN;
+      yield return new WaitForSeconds(0.3f);
+      ((Renderer) this.FackelR.renderer).material = this.R_AUS;
+      ((Renderer) this.VulkanR.renderer).material = this.R_AUS;
+      ((Renderer) this.FackelG.renderer).material = this.G_AUS;
+      ((Renderer) this.VulkanO.renderer).material = this.O_AUS;
+      yield return new WaitForSeconds(0.3f);
+    }
+  }
+
+  public virtual void OnMouseOver()
+  {
+    bool mouseButtonUp = Input.GetMouseButtonUp(0);
+    if (mouseButtonUp)
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
+      ((Component) this).audio.Play();
+    }
+    bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
+    if (mouseButtonUp1)
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+      ((Component) this).audio.Play();
+    }
+  }
+
+  public virtual IEnumerator delay()
+  {
+    yield return new WaitForSeconds(0.1f);
+    ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
+    ((Component) this).audio.Play();
+  }
+
+  public virtual void Main()
+  {
+  }
+}

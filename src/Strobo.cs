@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+/// <summary>
+/// Strobe button: held with the space bar or left mouse button, released with space or right click.
+/// Its static flags are read by the other light switches.
+/// </summary>
+[Serializable]
+public class Strobo : MonoBehaviour
+{
+  /// <summary>
+  /// Static, so with several Strobo objects in a scene only one starts the flash.
+  /// </summary>
+  [NonSerialized]
+  public static bool aktiv = false;
+  public Vector3 posAUS;
+  public Vector3 posAN;
+  [NonSerialized]
+  public static bool pos = false;
+  [NonSerialized]
+  public static bool repeat = false;
+  public GameObject right = null;
+  public GameObject left = null;
+  public Arm Arm = null;
+  public GameObject[] strobos = null;
+  public GameObject[] halos = null;
+  public Material AN = null;
+  public Material AUS = null;
+  [NonSerialized]
+  public static float freq = 0.05f;
+
+  public virtual void Start()
+  {
+  }
+
+  public virtual void Update()
+  {
+    // The flashing starts whenever the transform sits at posAN and the panel is on.
+    if ((int) Steuerung.stellung == 0 && !Strobo.aktiv && ((Component) this).transform.localEulerAngles == this.posAN)
+    {
+      Strobo.aktiv = true;
+      ((MonoBehaviour) this).StartCoroutine(this.stroboskop());
+    }
+    if ((int) Steuerung.stellung == 1 && Strobo.aktiv || ((Component) this).transform.localEulerAngles == this.posAUS && Strobo.aktiv)
+    {
+      Strobo.aktiv = false;
+      ((MonoBehaviour) this).StopAllCoroutines();
+      ((Light) this.right.light).intensity = 0.0f;
+      ((Light) this.left.light).intensity = 0.0f;
+      ((Renderer) this.strobos[0].renderer).material = this.AUS;
+      ((Renderer) this.strobos[1].renderer).material = this.AUS;
+      ((Renderer) this.strobos[2].renderer).material = this.AUS;
+      ((Renderer) this.strobos[3].renderer).material = this.AUS;
+      RuntimeServices.SetProperty((object) this.halos[0].GetComponent("Halo"), "enabled", (object) false);
+      RuntimeServices.SetProperty((object) this.halos[1].GetComponent("Halo"), "enabled", (object) false);
+      RuntimeServices.SetProperty((object) this.halos[2].GetComponent("Halo"), "enabled", (object) false);
+      RuntimeServices.SetProperty((object) this.halos[3].GetComponent("Halo"), "enabled", (object) false);
+    }
+    // Space press and release come in different frames, so pos holds for as long as the key is
+    // down.
+    if (Input.GetKeyDown(KeyCode.Space))
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
+      ((Component) this).audio.Play();
+      Strobo.pos = true;
+    }
+    if (!Input.GetKeyUp(KeyCode.Space))
+      return;
+    // repeat is set only when a press came before this release.
+    if (Strobo.pos)
+      Strobo.repeat = true;
+    ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+    ((Component) this).audio.Play();
+    Strobo.pos = false;
+  }
+
+  public virtual void OnMouseOver()
+  {
+    bool mouseButtonUp = Input.GetMouseButtonUp(0);
+    if (mouseButtonUp)
+    {
+      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
+      ((Component) this).audio.Play();
+      Strobo.pos = true;
+    }
+    bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
+    if (!mouseButtonUp1)
+      return;
+    if (Strobo.pos)
+      Strobo.repeat = true;
+    ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+    ((Component) this).audio.Play();
+    Strobo.pos = false;
+  }
+
+  public virtual IEnumerator stroboskop()
+  {
+    // Checks aktiv on every pass; the stop branch in Update also stops the coroutine directly.
+    while (Strobo.aktiv)
+    {
+      ((Light) this.right.light).intensity = 0.7f;
+      ((Light) this.left.light).intensity = 0.0f;
+      ((Renderer) this.strobos[0].renderer).material = this.AN;
+      ((Renderer) this.strobos[1].renderer).material = this.AN;
+      ((Renderer) this.strobos[2].renderer).material = this.AUS;
+      ((Renderer) this.strobos[3].renderer).material = this.AUS;
+      // Halo is looked up by name and enabled through Boo runtime reflection, since the code has
+      // no typed access to it.
+      RuntimeServices.SetProperty((object) this.halos[0].GetComponent("Halo"), "enabled", (object) true);
+      RuntimeServices.SetProperty((object) this.halos[1].GetComponent("Halo"), "enabled", (object) true);
+      RuntimeServices.SetProperty((object) this.halos[2].GetComponent("Halo"), "enabled", (object) false);
+      RuntimeServices.SetProperty((object) this.halos[3].GetComponent("Halo"), "enabled", (object) false);
+      // freq is each half-period; at 0.05 s the sides swap 10 times a second.
+      yield return new WaitForSeconds(Strobo.freq);
+      ((Light) this.right.light).intensity = 0.0f;
+      ((Light) this.left.light).intensity = 0.7f;
+      ((Renderer) this.strobos[0].renderer).material = this.AUS;
+      ((Renderer) this.strobos[1].renderer).material = this.AUS;
+      ((Renderer) this.strobos[2].renderer).material = this.AN;
+      ((Renderer) this.strobos[3].renderer).material = this.AN;
+      RuntimeServices.SetProperty((object) this.halos[0].GetComponent("Halo"), "enabled", (object) false);
+      RuntimeServices.SetProperty((object) this.halos[1].GetComponent("Halo"), "enabled", (object) false);
+      RuntimeServices.SetProperty((object) this.halos[2].GetComponent("Halo"), "enabled", (object) true);
+      RuntimeServices.SetProperty((object) this.halos[3].GetComponent("Halo"), "enabled", (object) true);
+      yield return new WaitForSeconds(Strobo.freq);
+    }
+  }
+
+  public virtual void Main()
+  {
+  }
+}
