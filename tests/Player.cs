@@ -1,0 +1,48 @@
+// Runs the text-mode player as a person would: a process with typed commands on its input.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+
+static class Player
+{
+	// The player's output, split into the lines printed after each command ("> command" first).
+	public static List<string[]> Run(string commands, params string[] args)
+	{
+		string prefs = Path.GetTempFileName();
+		var psi = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+		psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "player.dll"));
+		psi.ArgumentList.Add("--prefs");
+		psi.ArgumentList.Add(prefs);
+		foreach (string a in args) psi.ArgumentList.Add(a);
+		using (Process p = Process.Start(psi))
+		{
+			p.StandardInput.Write(commands);
+			p.StandardInput.Close();
+			string output = p.StandardOutput.ReadToEnd();
+			p.WaitForExit();
+			File.Delete(prefs);
+			var parts = new List<string[]>();
+			foreach (string line in output.Split('\n'))
+				if (line.StartsWith("> ") || parts.Count == 0) parts.Add(new[] { line });
+				else parts[parts.Count - 1] = parts[parts.Count - 1].Append(line).ToArray();
+			return parts;
+		}
+	}
+
+	// The value that the object's line in these lines shows for the key, or null.
+	public static string Shown(string[] lines, string obj, string key)
+	{
+		foreach (string line in lines.Where(l => l.StartsWith(obj + ": ")))
+		{
+			string rest = " " + line.Substring(obj.Length + 2);
+			int at = rest.IndexOf(" " + key + "=");
+			if (at < 0) continue;
+			rest = rest.Substring(at + key.Length + 2);
+			int end = rest.StartsWith("\"") ? rest.IndexOf('"', 1) + 1 : rest.IndexOf(' ');
+			return end <= 0 ? rest : rest.Substring(0, end);
+		}
+		return null;
+	}
+}
