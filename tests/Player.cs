@@ -34,7 +34,7 @@ static class Player
 	// The value that the object's line in these lines shows for the key, or null.
 	public static string Shown(string[] lines, string obj, string key)
 	{
-		foreach (string line in lines.Where(l => l.StartsWith(obj + ": ")))
+		foreach (string line in lines.Select(l => l.Trim()).Where(l => l.StartsWith(obj + ": ")))
 		{
 			string rest = " " + line.Substring(obj.Length + 2);
 			int at = rest.IndexOf(" " + key + "=");
