@@ -93,6 +93,7 @@ static class Scene
 		if (n == "KontrollEingang.schieber" || n == "KontrollEingang.schieber2") Clip(o, "Schieber", "position.z", 0, 1, 2);
 		if (n == "Tur") Clip(o, "Tur", "rotation.y", 0, 218, 2);
 		if (n == "Scheibe") Clip(o, "Scheibe", "position.y", 0, 1.2f, 2);
+		if (n == "FluterMitte") Clip(o, "Fontaene", "position.y", 0, 0.5f, 3);
 		if (n == "ss2" || n == "ss3") Clip(o, "fly", "position.x", 0, 1, 1);
 		if (n == "ss3" && o.GetComponent("ss2") == null) o.AddComponent(typeof(ss2));
 		if (n == "AktuelleUhrzeit") o.AddComponent(typeof(Clock));
@@ -180,7 +181,8 @@ static class Scene
 		}
 		if (t == typeof(GameObject)) return Object(Shared(key) ?? key);
 		if (typeof(Component).IsAssignableFrom(t)) return Object(Shared(key) ?? key).GetComponent(t);
-		if (t == typeof(Material)) return new Material(key);
+		// The one inspector colour that a job needs to be seen: the blend's far end.
+		if (t == typeof(Material)) return new Material(key) { color = key == "NewBehaviourScript.material2" ? new Color(0, 0, 0, 1) : Color.white };
 		if (t == typeof(AudioClip)) return new AudioClip(key);
 		if (t == typeof(Texture2D)) return new Texture2D(key);
 		if (t == typeof(Shader)) return new Shader(key);

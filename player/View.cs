@@ -27,6 +27,7 @@ static class View
 		if (v is Color) return F((Color)v);
 		if (v is string) return "\"" + ((string)v).Replace("\n", "\\n") + "\"";
 		if (v is Array) return "[" + string.Join(", ", ((Array)v).Cast<object>().Select(Plain)) + "]";
+		if (v is Material) return Name((Material)v) + F(((Material)v).color);
 		return v is UnityEngine.Object ? Name((UnityEngine.Object)v) : v == null ? "null" : v;
 	}
 
@@ -34,7 +35,8 @@ static class View
 	{
 		Action<string, string> add = (k, v) => s.Add(new KeyValuePair<string, string>(k, v));
 		add(key, Name(m));
-		if (m == null) return;
+		// Only a renderer's own copy can change; the shared placeholders stay blank.
+		if (m == null || !m.name.EndsWith(" (Instance)")) return;
 		add(key + ".color", F(m.color));
 		if (m.mainTexture != null) add(key + ".texture", m.mainTexture.name);
 		if (m.shader != null) add(key + ".shader", m.shader.name);
@@ -96,6 +98,7 @@ static class View
 	{
 		return new List<KeyValuePair<string, string>> {
 			new KeyValuePair<string, string>("RenderSettings.skybox", Name(RenderSettings.skybox)),
+			new KeyValuePair<string, string>("RenderSettings.skybox._Blend", RenderSettings.skybox != null && RenderSettings.skybox.properties.ContainsKey("_Blend") ? "" + Plain(RenderSettings.skybox.properties["_Blend"]) : "-"),
 			new KeyValuePair<string, string>("RenderSettings.ambientLight", F(RenderSettings.ambientLight)),
 			new KeyValuePair<string, string>("AudioListener.volume", F(AudioListener.volume)),
 			new KeyValuePair<string, string>("Screen.showCursor", Screen.showCursor ? "true" : "false"),
