@@ -72,7 +72,7 @@ static class Program
 		string verb = space < 0 ? line : line.Substring(0, space);
 		string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
 		string[] a = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		int button = a.Length > 1 ? int.Parse(a[a.Length - 1]) : 0;
+		int button = (verb == "click" || verb == "press") && a.Length > 1 ? int.Parse(a[a.Length - 1]) : 0;
 		switch (verb)
 		{
 			case "key":

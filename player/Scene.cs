@@ -44,6 +44,7 @@ static class Scene
 		{ "Kameras.pultcam", "Pultkamera" }, { "Kameras.pultlistener", "Pultkamera" },
 		{ "Kameras.jinglecam", "Jinglekamera" }, { "Kameras.jinglelistener", "Jinglekamera" },
 		{ "Kameras.fogcam", "Nebelkamera" }, { "Kameras.foglistener", "Nebelkamera" },
+		{ "Tur.tur", "Tur" },
 	};
 
 	static string Shared(string key)
@@ -97,7 +98,7 @@ static class Scene
 		if (n == "ss2" || n == "ss3") Clip(o, "fly", "position.x", 0, 1, 1);
 		if (n == "ss3" && o.GetComponent("ss2") == null) o.AddComponent(typeof(ss2));
 		if (n == "AktuelleUhrzeit") o.AddComponent(typeof(Clock));
-		if (n.StartsWith("Kamera") || n == "Pultkamera" || n == "Jinglekamera" || n == "Nebelkamera")
+		if (System.Text.RegularExpressions.Regex.IsMatch(n, "^Kamera[0-7]$") || n == "Pultkamera" || n == "Jinglekamera" || n == "Nebelkamera")
 		{
 			bool held = !n.StartsWith("Kamera");
 			o.camera.enabled = !held;
