@@ -17,7 +17,7 @@ static class View
 	static string F(Vector3 v) { return "(" + F(v.x) + "," + F(v.y) + "," + F(v.z) + ")"; }
 	static string F(Color c) { return "(" + F(c.r) + "," + F(c.g) + "," + F(c.b) + "," + F(c.a) + ")"; }
 	static string On(bool b) { return b ? "on" : "off"; }
-	static string Name(UnityEngine.Object o) { return o == null ? "-" : o.name; }
+	static string Name(UnityEngine.Object o) { return o == null ? "-" : o.name.Contains(" ") ? "\"" + o.name + "\"" : o.name; }
 
 	static object Plain(object v)
 	{
@@ -102,6 +102,7 @@ static class View
 			new KeyValuePair<string, string>("RenderSettings.ambientLight", F(RenderSettings.ambientLight)),
 			new KeyValuePair<string, string>("AudioListener.volume", F(AudioListener.volume)),
 			new KeyValuePair<string, string>("Screen.showCursor", Screen.showCursor ? "true" : "false"),
+			new KeyValuePair<string, string>("Microphone.recording", "\"" + string.Join(",", Microphone.recording) + "\""),
 		};
 	}
 

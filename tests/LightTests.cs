@@ -148,7 +148,7 @@ public class LightTests
 		var run = Player.Run("wait 2\nwait 2\nshow NewBehaviourScript\n", "NewBehaviourScript");
 		Assert.Equal("(0,0,0,1)", Player.Shown(run[1], "NewBehaviourScript", "material.color"));
 		Assert.Equal("(1,1,1,1)", Player.Shown(run[2], "NewBehaviourScript", "material.color"));
-		Assert.Equal("\"NewBehaviourScript.material1 (Instance)\"", "\"" + run[3][1].Split("material=")[1].Split(" material.color")[0] + "\"");
+		Assert.Equal("\"NewBehaviourScript.material1 (Instance)\"", Player.Shown(run[3], "NewBehaviourScript", "material"));
 		Assert.Equal("NewBehaviourScript.material1(1,1,1,1)", Player.Shown(run[3], "NewBehaviourScript", "material1"));
 	}
 }

@@ -139,13 +139,17 @@ namespace UnityEngine
 
 	public static class Microphone
 	{
+		// The devices recording now.
+		public static readonly SortedSet<string> recording = new SortedSet<string>();
+
 		// The device is stood in: its clip is named after it and lasts the asked length.
 		public static AudioClip Start(string device, bool loop, int lengthSec, int frequency)
 		{
+			recording.Add(device);
 			return new AudioClip(device) { length = lengthSec };
 		}
 
-		public static void End(string device) { }
+		public static void End(string device) { recording.Remove(device); }
 	}
 
 	public class AnimationState
