@@ -59,7 +59,6 @@ namespace UnityEngine
 		// Reading gives this renderer's own copy, "X (Instance)", the first time it reads a material
 		// that it did not make.
 		public Material material { get { return Instance(0); } set { slots[0] = value; } }
-		public Material sharedMaterial { get { return slots[0]; } }
 		public Material[] materials { get { return new[] { Instance(0), Instance(1) }; } }
 		public Material[] sharedMaterials { get { return slots.ToArray(); } }
 	}
@@ -172,8 +171,6 @@ namespace UnityEngine
 		{
 			clips.Add(new AnimationState { name = clip, property = property, from = from, to = to, length = length });
 		}
-
-		public bool isPlaying { get { return clips.Any(c => c.enabled); } }
 
 		// Plays the first clip; one that is already playing is not rewound.
 		public bool Play()

@@ -60,8 +60,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
 		// The built-in components stand for those the scene gives every object: they are added on
 		// first use. A game script that the object lacks gives null.
 		public Component GetComponent(Type type)

@@ -38,9 +38,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return true; } }
 		public string data { get { return Encoding.UTF8.GetString(bytes); } }
-		public string text { get { return data; } }
 
 		// A clip named after the file.
 		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType type)
