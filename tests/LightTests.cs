@@ -40,6 +40,8 @@ public class LightTests
 		Assert.Contains(-12, timers);
 		Assert.Contains(timers, t => t <= -24);
 		Assert.Contains(1, timers.SkipWhile(t => t > -24));
+		Assert.Contains(run.Skip(2).Take(6).SelectMany(p => p), l => l == "Arm.fackel: material=Arm.ANR");
+		Assert.Contains(run.Skip(2).Take(6).SelectMany(p => p), l => l == "Arm.DA: material=Arm.ANG");
 		Assert.Equal(28, run.Count(p => p[0].StartsWith("> show Arm.") && Player.Shown(p, p[0].Substring(7), "material").Contains("AUS")));
 	}
 
