@@ -52,8 +52,8 @@ static class Scene
 		string name;
 		if (shared.TryGetValue(key, out name)) return name;
 		string field = key.Split('[')[0];
-		if (field == "j.leistung40" || field == "PlattTaster1.leistung40" || field == "PlattTasterRunter.leistung40" || field == "Stop.leistung40") return "Leistung40";
-		if (field == "j.leistung100" || field == "PlattTaster1.leistung100" || field == "PlattTasterRunter.leistung100" || field == "Stop.leistung100") return "Leistung100";
+		if (field.EndsWith(".leistung40")) return "Leistung40";
+		if (field.EndsWith(".leistung100")) return "Leistung100";
 		if (key.StartsWith("J") && key.EndsWith(".source") && (key.Length == 9 || key.StartsWith("JingleStream"))) return "Jingle";
 		if (field == "Kameras.cam" || field == "Kameras.listener" || field == "Dropdown.cams") return "Kamera" + key.Split('[')[1].TrimEnd(']');
 		return null;

@@ -29,7 +29,7 @@ namespace UnityEngine
 			typeof(TextMesh), typeof(GUIText), typeof(LensFlare), typeof(AudioReverbZone), typeof(Halo)
 		}.ToDictionary(t => t.Name);
 
-		internal static bool IsBuiltIn(Type t) { return builtIn.ContainsValue(t) || t == typeof(GUIElement); }
+		internal static bool IsBuiltIn(Type t) { return builtIn.ContainsValue(t); }
 		internal static Type BuiltIn(string name) { Type t; return builtIn.TryGetValue(name, out t) ? t : null; }
 
 		public static GameObject Find(string name) { return objects.FirstOrDefault(o => o.name == name); }

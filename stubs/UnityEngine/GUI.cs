@@ -40,9 +40,9 @@ namespace UnityEngine
 			typed = "";
 		}
 
-		static bool Hit(string kind, Rect r, string text, string value)
+		static bool Hit(string kind, Rect r, string text)
 		{
-			drawing.Add(new GUIControl { kind = kind, text = text ?? "", rect = r, value = value });
+			drawing.Add(new GUIControl { kind = kind, text = text ?? "", rect = r });
 			if (!clickPending || clickTaken || !r.Contains(clickX, clickY)) return false;
 			clickTaken = true;
 			return true;
@@ -52,21 +52,21 @@ namespace UnityEngine
 
 		public static bool Button(Rect r, string text, GUIStyle style)
 		{
-			bool hit = Hit("Button", r, text, null);
+			bool hit = Hit("Button", r, text);
 			if (hit) focus = -1;
 			return hit;
 		}
 
 		public static bool Toggle(Rect r, bool value, string text)
 		{
-			if (Hit("Toggle", r, text, value ? "on" : "off")) { value = !value; focus = -1; }
+			if (Hit("Toggle", r, text)) { value = !value; focus = -1; }
 			drawing[drawing.Count - 1].value = value ? "on" : "off";
 			return value;
 		}
 
 		public static float HorizontalSlider(Rect r, float value, float left, float right)
 		{
-			if (Hit("Slider", r, "", null)) { value = left + (right - left) * Mathf.Clamp01((clickX - r.x) / r.width); focus = -1; }
+			if (Hit("Slider", r, "")) { value = left + (right - left) * Mathf.Clamp01((clickX - r.x) / r.width); focus = -1; }
 			drawing[drawing.Count - 1].value = Mathf.Format(value);
 			return value;
 		}
@@ -75,7 +75,7 @@ namespace UnityEngine
 		public static string TextField(Rect r, string text, int maxLength)
 		{
 			int id = drawing.Count;
-			if (Hit("TextField", r, text, null)) focus = id;
+			if (Hit("TextField", r, text)) focus = id;
 			text = text ?? "";
 			if (focus == id && typed.Length > 0)
 			{

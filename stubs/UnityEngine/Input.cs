@@ -36,7 +36,7 @@ namespace UnityEngine
 			switch (name)
 			{
 				case "backspace": return KeyCode.Backspace;
-				case "return": case "enter": return KeyCode.Return;
+				case "return": return KeyCode.Return;
 				case "up": return KeyCode.UpArrow;
 				case "down": return KeyCode.DownArrow;
 				case "page up": return KeyCode.PageUp;
