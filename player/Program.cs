@@ -108,7 +108,8 @@ static class Program
 					x = c.rect.x + c.rect.width / 2; y = c.rect.y + c.rect.height / 2;
 				}
 				Input.Press(KeyCode.Mouse0); Frames(1);
-				Input.Release(KeyCode.Mouse0); GUI.Click(x, y); Frames(1);
+				// Then one frame more, in which Update takes what the control set.
+				Input.Release(KeyCode.Mouse0); GUI.Click(x, y); Frames(2);
 				break;
 			case "type": GUI.Type(rest); Frames(1); break;
 			case "move": Input.Move(Num(a[0]), Num(a[1])); Frames(1); break;

@@ -97,6 +97,7 @@ static class Scene
 		if (n == "FluterMitte") Clip(o, "Fontaene", "position.y", 0, 0.5f, 3);
 		if (n == "ss2" || n == "ss3") Clip(o, "fly", "position.x", 0, 1, 1);
 		if (n == "ss3" && o.GetComponent("ss2") == null) o.AddComponent(typeof(ss2));
+		if ((n == "ss2" || n == "ss3") && o.GetComponent("Fliegen") == null) o.AddComponent(typeof(Fliegen));
 		if (n == "AktuelleUhrzeit") o.AddComponent(typeof(Clock));
 		if (System.Text.RegularExpressions.Regex.IsMatch(n, "^Kamera[0-7]$") || n == "Pultkamera" || n == "Jinglekamera" || n == "Nebelkamera")
 		{

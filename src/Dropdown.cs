@@ -284,7 +284,6 @@ else GUI.Button(new Rect(Screen.width / 2 -75,Screen.height / 2 -60,150,20), pln
 if (GUI.Button (new Rect(Screen.width / 2 - 125,Screen.height / 2 -40,250,20), eintragen[lang], style2)){
 	// Posting runs as a coroutine over later frames. The lock is set and saved at once, so the
 	// name stays fixed in later sessions.
-	StartCoroutine(Highscore.postScore(plname,Highscore.spielzeit));
 	playereingabe=1;
 	PlayerPrefs.SetInt ("playerlock",playereingabe);
 	PlayerPrefs.SetString("Player", plname);
@@ -294,6 +293,7 @@ if (GUI.Button (new Rect(Screen.width / 2 - 125,Screen.height / 2 -40,250,20), e
 	PlayerPrefs.SetInt ("playerlock",playereingabe);
 	PlayerPrefs.SetString("Player", plname);
 	} 
+	StartCoroutine(Highscore.postScore(plname,Highscore.spielzeit));
 }
 
 GUI.Button( new Rect(Screen.width / 2 - 125,Screen.height / 2 + 40,250,20), "\n \n" + Highscore.scoretext , style);

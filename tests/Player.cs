@@ -46,3 +46,26 @@ static class Player
 		return null;
 	}
 }
+
+// The stand-in web server on a free loopback port, for the player's --proxy; stopped on Dispose.
+sealed class Server : IDisposable
+{
+	readonly Process process;
+	public readonly string proxy;
+
+	public Server()
+	{
+		var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+		psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Webserver.dll"));
+		psi.ArgumentList.Add(port.ToString());
+		process = Process.Start(psi);
+		process.StandardOutput.ReadLine();
+		proxy = "http://127.0.0.1:" + port;
+	}
+
+	public void Dispose() { process.Kill(); process.Dispose(); }
+}

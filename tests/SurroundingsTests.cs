@@ -27,16 +27,16 @@ public class SurroundingsTests
 	public void SnowAndRainButtonsSwitchSkyParticlesAndTheRainSoundForTheCamera()
 	{
 		var run = Player.Run("gui optionen[0]\ngui effekte[0]\ngui 774 430\nwait 0.1\ngui 840 430\nwait 0.1\ngui 774 490\nwait 0.1\nshow TagNacht2.sound\nkey page up\nwait 3.1\ngui 840 490\nwait 0.1\n", "TagNacht2", "Dropdown", "Kameras");
-		Assert.Contains("RenderSettings.skybox=TagNacht2.skysnow RenderSettings.skybox._Blend=-", run[4]);
-		Assert.Equal("true", Player.Shown(run[4], "TagNacht2.flocken", "emit"));
-		Assert.Equal("false", Player.Shown(run[6], "TagNacht2.flocken", "emit"));
-		Assert.Equal("true", Player.Shown(run[8], "TagNacht2.drops", "emit"));
-		Assert.Contains("RenderSettings.skybox=TagNacht2.skyrain RenderSettings.skybox._Blend=-", run[8]);
+		Assert.Contains("RenderSettings.skybox=TagNacht2.skysnow RenderSettings.skybox._Blend=-", run[3].Concat(run[4]).ToArray());
+		Assert.Equal("true", Player.Shown(run[3].Concat(run[4]).ToArray(), "TagNacht2.flocken", "emit"));
+		Assert.Equal("false", Player.Shown(run[5].Concat(run[6]).ToArray(), "TagNacht2.flocken", "emit"));
+		Assert.Equal("true", Player.Shown(run[7].Concat(run[8]).ToArray(), "TagNacht2.drops", "emit"));
+		Assert.Contains("RenderSettings.skybox=TagNacht2.skyrain RenderSettings.skybox._Blend=-", run[7].Concat(run[8]).ToArray());
 		Assert.Equal("TagNacht2.rainout", Player.Shown(run[9], "TagNacht2.sound", "audio.clip"));
 		Assert.Equal("playing", Player.Shown(run[9], "TagNacht2.sound", "audio"));
 		Assert.Equal("TagNacht2.rainin", Player.Shown(run[11], "TagNacht2.sound", "audio.clip"));
-		Assert.Equal("stopped", Player.Shown(run[13], "TagNacht2.sound", "audio"));
-		Assert.Equal("false", Player.Shown(run[13], "TagNacht2.drops", "emit"));
+		Assert.Equal("stopped", Player.Shown(run[12].Concat(run[13]).ToArray(), "TagNacht2.sound", "audio"));
+		Assert.Equal("false", Player.Shown(run[12].Concat(run[13]).ToArray(), "TagNacht2.drops", "emit"));
 	}
 
 	[Fact]
