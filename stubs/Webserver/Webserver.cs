@@ -4,11 +4,13 @@
 // refuses every other request, the licence request among them, with 403.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Web;
 
 static class Webserver
 {
@@ -36,7 +38,7 @@ static class Webserver
 		string body = "";
 		Uri uri;
 		if (request.Length > 1 && Uri.TryCreate(new Uri("http://localhost/"), request[1], out uri))
-			body = Route(uri.AbsolutePath, Query(uri.Query), ref status);
+			body = Route(uri.AbsolutePath, HttpUtility.ParseQueryString(uri.Query), ref status);
 		Console.WriteLine(request[0] + " " + (request.Length > 1 ? request[1] : "") + " " + status);
 		byte[] bytes = Encoding.UTF8.GetBytes(body);
 		byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : status == 400 ? " Bad Request" : status == 404 ? " Not Found" : " Forbidden")
@@ -45,18 +47,7 @@ static class Webserver
 		stream.Write(bytes, 0, bytes.Length);
 	}
 
-	static Dictionary<string, string> Query(string query)
-	{
-		var values = new Dictionary<string, string>();
-		foreach (string pair in query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
-		{
-			int eq = pair.IndexOf('=');
-			values[Uri.UnescapeDataString(eq < 0 ? pair : pair.Substring(0, eq))] = eq < 0 ? "" : Uri.UnescapeDataString(pair.Substring(eq + 1).Replace('+', ' '));
-		}
-		return values;
-	}
-
-	static string Route(string path, Dictionary<string, string> query, ref int status)
+	static string Route(string path, NameValueCollection query, ref int status)
 	{
 		if (path.StartsWith("/news/"))
 		{
@@ -66,11 +57,9 @@ static class Webserver
 		}
 		if (path == "/highscore/post")
 		{
-			string name, score;
 			int value;
-			query.TryGetValue("name", out name);
-			if (!query.TryGetValue("score", out score) || !int.TryParse(score, out value)) { status = 400; return "score missing"; }
-			scores.Add(new KeyValuePair<string, int>(name ?? "", value));
+			if (!int.TryParse(query["score"], out value)) { status = 400; return "score missing"; }
+			scores.Add(new KeyValuePair<string, int>(query["name"] ?? "", value));
 			status = 200;
 			return "ok";
 		}
