@@ -152,7 +152,7 @@ public class Arm : MonoBehaviour
 		}
 		// aktiv keeps this from starting another set of coroutines every frame while the lever
 		// stays on.
-		if (Steuerung.stellung == 0 && !aktiv && transform.localEulerAngles == posAN)
+		if (Steuerung.stellung == 0 && !aktiv && transform.localEulerAngles == posAN && !Strobo.pos)
 		{
 			aktiv = true;
 			StartCoroutine(lichtwechsel1());

@@ -42,7 +42,7 @@ public class Bock : MonoBehaviour
 		
 			
 		// aktiv makes the lights switch only once on each change, not again every frame.
-		if(Steuerung.stellung == 0 && !aktiv && transform.localEulerAngles == posAN)
+		if(Steuerung.stellung == 0 && !aktiv && transform.localEulerAngles == posAN && !Strobo.pos)
 		{
 			aktiv = true;
 			A.light.enabled = true;

@@ -85,7 +85,7 @@ public void Update () {
 	
 	// aktiv goes true here, so this block runs once per opening. It cannot run again until the
 	// reset below sets aktiv back to false.
-	if (Steuerung.stellung == 0&&aktiv==false&&transform.localEulerAngles == posAN){
+	if (Steuerung.stellung == 0&&aktiv==false&&transform.localEulerAngles == posAN&&Strobo.pos == false){
 		aktiv=true;
 		//Schaltet Fluterhalos auf der Vorhangreihe an
 		A.light.enabled = true;

@@ -59,7 +59,7 @@ public class GondelHinten : MonoBehaviour
     }
     // The state is read from the exact angle, so posAN and posAUS must be values the transform
     // reports back unchanged; otherwise nothing ever starts or stops.
-    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN)
+    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN && !Strobo.pos)
     {
       this.aktiv = true;
       // Spots come back on only when the dropdown option allows them; the chase runs either way.

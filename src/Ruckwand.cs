@@ -54,7 +54,7 @@ public class Ruckwand : MonoBehaviour
       ((Component) this).audio.Play();
     }
     // The three loops start together but run on their own timers, so they drift apart.
-    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN)
+    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN && !Strobo.pos)
     {
       this.aktiv = true;
       ((MonoBehaviour) this).StartCoroutine(this.programm1());

@@ -47,7 +47,7 @@ public class Welle : MonoBehaviour
 			// state changes
 			
 			if (Steuerung.stellung == 0)
-				if (!aktiv) 
+				if (!aktiv && Strobo.pos == false) 
 					if (transform.localEulerAngles == posAN) {
 						aktiv = true;
 		
