@@ -24,18 +24,18 @@ public class Tur : MonoBehaviour
 	//Standardfunktion//	
 	public virtual void OnMouseDown ()
 	{
-			// A rotation near 0 means closed, exactly 218 means open; at any angle in between the
-			// click does nothing.
+			// A rotation near 0 means closed, within a degree of 218 open (the read-back angle is
+			// not exact); at any angle in between the click does nothing.
 			if (transform.eulerAngles.y < 1 && Input.GetMouseButtonDown (0)) {
 				tur.animation ["Tur"].speed = 1;
 				tur.animation.Play ();
 				animation.Play ();
 				turauf ();
 			}
-			if (transform.eulerAngles.y < 218) {
+			if (transform.eulerAngles.y < 217) {
 				
 			} else {
-				if(transform.eulerAngles.y == 218 && Input.GetMouseButtonDown (0)){
+				if(transform.eulerAngles.y < 219 && Input.GetMouseButtonDown (0)){
 				tur.animation["Tur"].speed = -1;
 				// Plays the door clip backwards from its end to close it.
 				tur.animation["Tur"].time = tur.animation["Tur"].length;
