@@ -17,9 +17,10 @@ public class AktuelleUhrzeit : MonoBehaviour
 
     public virtual void Update()
     {
-        int hours = DateTime.Now.Hour;
-        int minutes = DateTime.Now.Minute;
-        int secondes = DateTime.Now.Second;
+        DateTime now = DateTime.Now;
+        int hours = now.Hour;
+        int minutes = now.Minute;
+        int secondes = now.Second;
         // The clock is found by type name, and its properties are set by name at run time, so a
         // renamed member fails only then.
         Component clock = GetComponent("Clock");

@@ -592,7 +592,7 @@ public class Arm : MonoBehaviour
 			B.renderer.material = AUS;
 			yield return new WaitForSeconds(zeit4);
 			B.renderer.material = AN;
-			A.renderer.material = AN;
+			A.renderer.material = AUS;
 			yield return new WaitForSeconds(zeit4);
 			// Pairs go dark from the ends inward, then relight from the middle outward, leaving
 			// all sixteen lit.

@@ -36,6 +36,7 @@ public void Update () {
 	// Both loops are started on the same key release so the lamp chase and the torch flicker begin
 	// in the same frame.
 	if(Input.GetKeyUp(KeyCode.F6)){
+		StopAllCoroutines();
 		StartCoroutine("deko1");
 		StartCoroutine("deko2");
 	}

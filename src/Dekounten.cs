@@ -38,6 +38,7 @@ public void Update () {
 	// Starting both loops together keeps the lamp chase and the torch flicker in step from the
 	// first frame.
 	if(Input.GetKeyUp(KeyCode.F6)){
+		StopAllCoroutines();
 		StartCoroutine("lichtwechsel1");
 		StartCoroutine("fackeln");
 	}

@@ -23,7 +23,7 @@ public class Func : MonoBehaviour
 	{
 		Boolean re = true;
 		
-		if (Input.GetMouseButtonDown(0) && (Nebel.ready == re))
+		if (Input.GetMouseButtonDown(0) && (Nebel.ready == re) && (!Nebel.einmal2) && (!Nebel.auto))
 		{
 			Vector3 pos = transform.localPosition;
 			pos.y = -0.06f;

@@ -19,8 +19,8 @@ public class MusikPlayer : MonoBehaviour
 	public static Boolean paused=true;
 	
 	/// <summary>
-	/// The song list is every .ogg file in the Music folder; if there are none, Update indexes an
-	/// empty array once the player is on.
+	/// The song list is every .ogg file in the Music folder; if there are none, Update shows no
+	/// title.
 	/// </summary>
 	public virtual void Start()
 	{
@@ -29,7 +29,7 @@ public class MusikPlayer : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (playeron)
+		if (playeron && SongNames.Length > 0)
 		{
 			ttitel = (SongNummer+1)+". " + Path.GetFileNameWithoutExtension(SongNames[SongNummer]);
 			

@@ -66,7 +66,7 @@ public class Nebel : MonoBehaviour
 		if (NebelPower.power == play && !onetime)
 		{
 			onetime=true;
-			StartCoroutine(warmup());
+			StartCoroutine("warmup");
 		}
 
 		// The later display checks override earlier ones, so power-off, timer, manual and warm-up
@@ -84,6 +84,7 @@ public class Nebel : MonoBehaviour
 		if (!NebelPower.power)
 		{
 			onetime=false;
+			StopCoroutine("warmup");
 			display.renderer.material = AUS;
 			ready=false;
 			((TextMesh)text.GetComponent("TextMesh")).text = String.Empty;

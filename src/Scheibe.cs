@@ -16,16 +16,16 @@ public class Scheibe : MonoBehaviour
 	
 	public virtual void OnMouseOver()
 	{
-		// While the button is held and the pane is above 1.103594, the animation plays backwards
+		// On a press of the button with the pane above 1.103594, the animation plays backwards
 		// from its end; at exactly 0 it plays forwards.
-		if (Input.GetMouseButton(0)) if (!(transform.localPosition.y <= 1.103594f))
+		if (Input.GetMouseButtonDown(0)) if (!(transform.localPosition.y <= 1.103594f))
 		{
 			animation["Scheibe"].speed = -1;
 			animation["Scheibe"].time = animation["Scheibe"].length;
 			animation.Play();
 			StartCoroutine(sound());
 		}
-		if (Input.GetMouseButton(0)) if (transform.localPosition.y == 0)
+		if (Input.GetMouseButtonDown(0)) if (transform.localPosition.y == 0)
 		{
 			animation["Scheibe"].speed = 1;
 			animation.Play();

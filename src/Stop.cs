@@ -65,9 +65,9 @@ public class Stop : MonoBehaviour
 		}
 		
 		// The emergency stop or main switch position 1 sets warten on every frame while the
-		// platform is down, until Update clears it.
+		// platform rests down, until Update clears it and the platform starts to rise.
 		if (Notaus.aktiv || Steuerung.stellung == 1) 
-			if (plat.transform.position.y == -0.7f) {
+			if (plat.transform.position.y == -0.7f && !plat.animation.isPlaying) {
 				warten = true;
 				Schaukel.winkel = 0;
 				leistung40.renderer.material = AUS;

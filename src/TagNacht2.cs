@@ -85,6 +85,7 @@ public class TagNacht2 : MonoBehaviour
 			if (time <5 || time ==0)//Nacht
 			{
 				light.intensity = 0.05f;
+				lens.brightness = 0;
 				blend = 1;
 				color =light.color;
 				color.g = 1;

@@ -166,6 +166,7 @@ namespace UnityEngine
 		public readonly List<AnimationState> clips = new List<AnimationState>();
 
 		public AnimationState this[string clip] { get { return clips.FirstOrDefault(c => c.name == clip); } }
+		public bool isPlaying { get { return clips.Any(c => c.enabled); } }
 
 		public void AddClip(string clip, string property, float from, float to, float length)
 		{
