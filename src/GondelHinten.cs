@@ -42,7 +42,7 @@ public class GondelHinten : MonoBehaviour
 
   public virtual void Start()
   {
-    ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+    transform.localEulerAngles = this.posAUS;
   }
 
   public virtual void Update()
@@ -50,108 +50,108 @@ public class GondelHinten : MonoBehaviour
     bool flag = true;
     // Switching on is delayed by 0.1 s so the off-branch below doesn't see posAN in the same frame
     // and turn the switch straight back off.
-    if (Input.GetKeyUp(KeyCode.F5) && ((Component) this).transform.localEulerAngles == this.posAUS)
-      ((MonoBehaviour) this).StartCoroutine(this.delay());
-    if (Input.GetKeyUp(KeyCode.F5) && ((Component) this).transform.localEulerAngles == this.posAN)
+    if (Input.GetKeyUp(KeyCode.F5) && transform.localEulerAngles == this.posAUS)
+      StartCoroutine(this.delay());
+    if (Input.GetKeyUp(KeyCode.F5) && transform.localEulerAngles == this.posAN)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAUS;
+      audio.Play();
     }
     // The state is read from the exact angle, so posAN and posAUS must be values the transform
     // reports back unchanged; otherwise nothing ever starts or stops.
-    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN && !Strobo.pos)
+    if (Steuerung.stellung == 0 && !this.aktiv && transform.localEulerAngles == this.posAN && !Strobo.pos)
     {
       this.aktiv = true;
       // Spots come back on only when the dropdown option allows them; the chase runs either way.
       if (Dropdown.spots_m == flag)
         GondelHinten.spots = true;
-      ((MonoBehaviour) this).StartCoroutine(this.programm1());
+      StartCoroutine(this.programm1());
     }
     // This restart path is reached once the strobe has been released; aktiv is false because the
     // strobe branch below stopped everything.
-    if ((int) Steuerung.stellung == 0 && ((Component) this).transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
+    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
     {
       this.aktiv = true;
       if (Dropdown.spots_m == flag)
         GondelHinten.spots = true;
-      ((MonoBehaviour) this).StartCoroutine(this.programm1());
+      StartCoroutine(this.programm1());
     }
     // Holding the strobe stops this chase too; the two start branches above refuse to restart
     // while Strobo.pos is set.
-    if ((int) Steuerung.stellung == 1 && this.aktiv || ((Component) this).transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
+    if (Steuerung.stellung == 1 && this.aktiv || transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
     {
-      ((MonoBehaviour) this).StopAllCoroutines();
+      StopAllCoroutines();
       this.aktiv = false;
       GondelHinten.spots = false;
     }
     // Runs every frame, so the lamps follow the spots flag and panel state at once; the else
     // branch also blanks the chase materials each frame, overriding programm1 whenever spots are
     // off.
-    if (Dropdown.spots_m == flag && GondelHinten.spots && (int) Steuerung.stellung == 0 && ((Component) this).transform.localEulerAngles == this.posAN)
+    if (Dropdown.spots_m == flag && GondelHinten.spots && Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN)
     {
-      ((Behaviour) this.gondelspots[0].light).enabled = flag;
-      ((Behaviour) this.gondelspots[1].light).enabled = flag;
-      ((Behaviour) this.gondelspots[2].light).enabled = flag;
-      ((Behaviour) this.gondelspots[3].light).enabled = flag;
-      ((Behaviour) this.gondelspots[4].light).enabled = flag;
-      ((Behaviour) this.gondelspots[5].light).enabled = flag;
-      ((Behaviour) this.gondelspots[6].light).enabled = flag;
-      ((Behaviour) this.gondelspots[7].light).enabled = flag;
-      ((Behaviour) this.gondelspots[8].light).enabled = flag;
-      ((Behaviour) this.gondelspots[9].light).enabled = flag;
-      ((Behaviour) this.gondelspots[10].light).enabled = flag;
-      ((Behaviour) this.gondelspots[11].light).enabled = flag;
-      ((Behaviour) this.gondelspots[12].light).enabled = flag;
-      ((Behaviour) this.gondelspots[13].light).enabled = flag;
-      ((Behaviour) this.gondelspots[14].light).enabled = flag;
-      ((Behaviour) this.gondelspots[15].light).enabled = flag;
-      ((Behaviour) this.gondelspots[16].light).enabled = flag;
-      ((Behaviour) this.gondelspots[17].light).enabled = flag;
-      ((Behaviour) this.gondelspots[18].light).enabled = flag;
-      ((Behaviour) this.gondelspots[19].light).enabled = flag;
-      ((Renderer) this.gondelspotmats[0].renderer).material = this.spotan;
-      ((Renderer) this.gondelspotmats[1].renderer).material = this.spotan;
-      ((Renderer) this.gondelspotmats[2].renderer).material = this.spotan;
-      ((Renderer) this.gondelspotmats[3].renderer).material = this.spotan;
+      this.gondelspots[0].light.enabled = flag;
+      this.gondelspots[1].light.enabled = flag;
+      this.gondelspots[2].light.enabled = flag;
+      this.gondelspots[3].light.enabled = flag;
+      this.gondelspots[4].light.enabled = flag;
+      this.gondelspots[5].light.enabled = flag;
+      this.gondelspots[6].light.enabled = flag;
+      this.gondelspots[7].light.enabled = flag;
+      this.gondelspots[8].light.enabled = flag;
+      this.gondelspots[9].light.enabled = flag;
+      this.gondelspots[10].light.enabled = flag;
+      this.gondelspots[11].light.enabled = flag;
+      this.gondelspots[12].light.enabled = flag;
+      this.gondelspots[13].light.enabled = flag;
+      this.gondelspots[14].light.enabled = flag;
+      this.gondelspots[15].light.enabled = flag;
+      this.gondelspots[16].light.enabled = flag;
+      this.gondelspots[17].light.enabled = flag;
+      this.gondelspots[18].light.enabled = flag;
+      this.gondelspots[19].light.enabled = flag;
+      this.gondelspotmats[0].renderer.material = this.spotan;
+      this.gondelspotmats[1].renderer.material = this.spotan;
+      this.gondelspotmats[2].renderer.material = this.spotan;
+      this.gondelspotmats[3].renderer.material = this.spotan;
     }
     else
     {
-      ((Renderer) this.A.renderer).material = this.AUS;
-      ((Renderer) this.B.renderer).material = this.AUS;
-      ((Renderer) this.C.renderer).material = this.AUS;
-      ((Renderer) this.A2.renderer).material = this.AUS;
-      ((Renderer) this.B2.renderer).material = this.AUS;
-      ((Renderer) this.C2.renderer).material = this.AUS;
-      ((Renderer) this.A3.renderer).material = this.AUS;
-      ((Renderer) this.B3.renderer).material = this.AUS;
-      ((Renderer) this.C3.renderer).material = this.AUS;
-      ((Renderer) this.A4.renderer).material = this.AUS;
-      ((Renderer) this.B4.renderer).material = this.AUS;
-      ((Renderer) this.C4.renderer).material = this.AUS;
-      ((Behaviour) this.gondelspots[0].light).enabled = false;
-      ((Behaviour) this.gondelspots[1].light).enabled = false;
-      ((Behaviour) this.gondelspots[2].light).enabled = false;
-      ((Behaviour) this.gondelspots[3].light).enabled = false;
-      ((Behaviour) this.gondelspots[4].light).enabled = false;
-      ((Behaviour) this.gondelspots[5].light).enabled = false;
-      ((Behaviour) this.gondelspots[6].light).enabled = false;
-      ((Behaviour) this.gondelspots[7].light).enabled = false;
-      ((Behaviour) this.gondelspots[8].light).enabled = false;
-      ((Behaviour) this.gondelspots[9].light).enabled = false;
-      ((Behaviour) this.gondelspots[10].light).enabled = false;
-      ((Behaviour) this.gondelspots[11].light).enabled = false;
-      ((Behaviour) this.gondelspots[12].light).enabled = false;
-      ((Behaviour) this.gondelspots[13].light).enabled = false;
-      ((Behaviour) this.gondelspots[14].light).enabled = false;
-      ((Behaviour) this.gondelspots[15].light).enabled = false;
-      ((Behaviour) this.gondelspots[16].light).enabled = false;
-      ((Behaviour) this.gondelspots[17].light).enabled = false;
-      ((Behaviour) this.gondelspots[18].light).enabled = false;
-      ((Behaviour) this.gondelspots[19].light).enabled = false;
-      ((Renderer) this.gondelspotmats[0].renderer).material = this.spotaus;
-      ((Renderer) this.gondelspotmats[1].renderer).material = this.spotaus;
-      ((Renderer) this.gondelspotmats[2].renderer).material = this.spotaus;
-      ((Renderer) this.gondelspotmats[3].renderer).material = this.spotaus;
+      this.A.renderer.material = this.AUS;
+      this.B.renderer.material = this.AUS;
+      this.C.renderer.material = this.AUS;
+      this.A2.renderer.material = this.AUS;
+      this.B2.renderer.material = this.AUS;
+      this.C2.renderer.material = this.AUS;
+      this.A3.renderer.material = this.AUS;
+      this.B3.renderer.material = this.AUS;
+      this.C3.renderer.material = this.AUS;
+      this.A4.renderer.material = this.AUS;
+      this.B4.renderer.material = this.AUS;
+      this.C4.renderer.material = this.AUS;
+      this.gondelspots[0].light.enabled = false;
+      this.gondelspots[1].light.enabled = false;
+      this.gondelspots[2].light.enabled = false;
+      this.gondelspots[3].light.enabled = false;
+      this.gondelspots[4].light.enabled = false;
+      this.gondelspots[5].light.enabled = false;
+      this.gondelspots[6].light.enabled = false;
+      this.gondelspots[7].light.enabled = false;
+      this.gondelspots[8].light.enabled = false;
+      this.gondelspots[9].light.enabled = false;
+      this.gondelspots[10].light.enabled = false;
+      this.gondelspots[11].light.enabled = false;
+      this.gondelspots[12].light.enabled = false;
+      this.gondelspots[13].light.enabled = false;
+      this.gondelspots[14].light.enabled = false;
+      this.gondelspots[15].light.enabled = false;
+      this.gondelspots[16].light.enabled = false;
+      this.gondelspots[17].light.enabled = false;
+      this.gondelspots[18].light.enabled = false;
+      this.gondelspots[19].light.enabled = false;
+      this.gondelspotmats[0].renderer.material = this.spotaus;
+      this.gondelspotmats[1].renderer.material = this.spotaus;
+      this.gondelspotmats[2].renderer.material = this.spotaus;
+      this.gondelspotmats[3].renderer.material = this.spotaus;
     }
   }
 
@@ -163,32 +163,32 @@ public class GondelHinten : MonoBehaviour
   {
     while (true)
     {
-      ((Renderer) this.A.renderer).material = this.AN;
-      ((Renderer) this.C.renderer).material = this.AUS;
-      ((Renderer) this.A2.renderer).material = this.AN;
-      ((Renderer) this.C2.renderer).material = this.AUS;
-      ((Renderer) this.A3.renderer).material = this.AN;
-      ((Renderer) this.C3.renderer).material = this.AUS;
-      ((Renderer) this.A4.renderer).material = this.AN;
-      ((Renderer) this.C4.renderer).material = this.AUS;
+      this.A.renderer.material = this.AN;
+      this.C.renderer.material = this.AUS;
+      this.A2.renderer.material = this.AN;
+      this.C2.renderer.material = this.AUS;
+      this.A3.renderer.material = this.AN;
+      this.C3.renderer.material = this.AUS;
+      this.A4.renderer.material = this.AN;
+      this.C4.renderer.material = this.AUS;
       yield return new WaitForSeconds(0.05f);
-      ((Renderer) this.B.renderer).material = this.AN;
-      ((Renderer) this.A.renderer).material = this.AUS;
-      ((Renderer) this.B2.renderer).material = this.AN;
-      ((Renderer) this.A2.renderer).material = this.AUS;
-      ((Renderer) this.B3.renderer).material = this.AN;
-      ((Renderer) this.A3.renderer).material = this.AUS;
-      ((Renderer) this.B4.renderer).material = this.AN;
-      ((Renderer) this.A4.renderer).material = this.AUS;
+      this.B.renderer.material = this.AN;
+      this.A.renderer.material = this.AUS;
+      this.B2.renderer.material = this.AN;
+      this.A2.renderer.material = this.AUS;
+      this.B3.renderer.material = this.AN;
+      this.A3.renderer.material = this.AUS;
+      this.B4.renderer.material = this.AN;
+      this.A4.renderer.material = this.AUS;
       yield return new WaitForSeconds(0.05f);
-      ((Renderer) this.C.renderer).material = this.AN;
-      ((Renderer) this.B.renderer).material = this.AUS;
-      ((Renderer) this.C2.renderer).material = this.AN;
-      ((Renderer) this.B2.renderer).material = this.AUS;
-      ((Renderer) this.C3.renderer).material = this.AN;
-      ((Renderer) this.B3.renderer).material = this.AUS;
-      ((Renderer) this.C4.renderer).material = this.AN;
-      ((Renderer) this.B4.renderer).material = this.AUS;
+      this.C.renderer.material = this.AN;
+      this.B.renderer.material = this.AUS;
+      this.C2.renderer.material = this.AN;
+      this.B2.renderer.material = this.AUS;
+      this.C3.renderer.material = this.AN;
+      this.B3.renderer.material = this.AUS;
+      this.C4.renderer.material = this.AN;
+      this.B4.renderer.material = this.AUS;
       yield return new WaitForSeconds(0.05f);
     }
   }
@@ -202,14 +202,14 @@ public class GondelHinten : MonoBehaviour
     bool mouseButtonUp = Input.GetMouseButtonUp(0);
     if (mouseButtonUp)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAN;
+      audio.Play();
     }
     bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
     if (mouseButtonUp1)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAUS;
+      audio.Play();
     }
   }
 
@@ -220,8 +220,8 @@ public class GondelHinten : MonoBehaviour
   public virtual IEnumerator delay()
   {
     yield return new WaitForSeconds(0.1f);
-    ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-    ((Component) this).audio.Play();
+    transform.localEulerAngles = this.posAN;
+    audio.Play();
   }
 
   public virtual void Main()

@@ -31,13 +31,13 @@ public class Laterne : MonoBehaviour
     // Material slot 1 must exist on this renderer, or the index throws every frame.
     if (num != 0)
     {
-      ((Renderer) ((Component) this).renderer).materials[1].shader = this.shader2;
-      ((Behaviour) this.licht.light).enabled = false;
+      renderer.materials[1].shader = this.shader2;
+      this.licht.light.enabled = false;
     }
     else
     {
-      ((Renderer) ((Component) this).renderer).materials[1].shader = this.shader1;
-      ((Behaviour) this.licht.light).enabled = true;
+      renderer.materials[1].shader = this.shader1;
+      this.licht.light.enabled = true;
     }
   }
 

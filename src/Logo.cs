@@ -42,69 +42,69 @@ public class Logo : MonoBehaviour
   public virtual void Update()
   {
     bool flag = true;
-    if (Input.GetKeyUp(KeyCode.F1) && ((Component) this).transform.localEulerAngles == this.posAUS)
-      ((MonoBehaviour) this).StartCoroutine(this.delay());
-    if (Input.GetKeyUp(KeyCode.F1) && ((Component) this).transform.localEulerAngles == this.posAN)
+    if (Input.GetKeyUp(KeyCode.F1) && transform.localEulerAngles == this.posAUS)
+      StartCoroutine(this.delay());
+    if (Input.GetKeyUp(KeyCode.F1) && transform.localEulerAngles == this.posAN)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAUS;
+      audio.Play();
     }
-    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN)
+    if (Steuerung.stellung == 0 && !this.aktiv && transform.localEulerAngles == this.posAN)
     {
       this.aktiv = true;
-      ((MonoBehaviour) this).StartCoroutine(this.programm1());
-      ((MonoBehaviour) this).StartCoroutine(this.lichtwechsel1());
+      StartCoroutine(this.programm1());
+      StartCoroutine(this.lichtwechsel1());
     }
     // After the strobe is released, onetime marks that programm4 replaced the normal programs;
     // those are restarted here once.
-    if ((int) Steuerung.stellung == 0 && ((Component) this).transform.localEulerAngles == this.posAN && this.onetime && !Strobo.pos && Strobo.repeat == flag)
+    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && this.onetime && !Strobo.pos && Strobo.repeat == flag)
     {
-      ((MonoBehaviour) this).StopAllCoroutines();
+      StopAllCoroutines();
       this.onetime = false;
-      ((MonoBehaviour) this).StartCoroutine(this.programm1());
-      ((MonoBehaviour) this).StartCoroutine(this.lichtwechsel1());
+      StartCoroutine(this.programm1());
+      StartCoroutine(this.lichtwechsel1());
     }
     // Unlike the other switches, the strobe does not clear aktiv here; this is needed so the
     // strobe branch below can still see aktiv.
-    if ((int) Steuerung.stellung == 1 && this.aktiv || ((Component) this).transform.localEulerAngles == this.posAUS && this.aktiv)
+    if (Steuerung.stellung == 1 && this.aktiv || transform.localEulerAngles == this.posAUS && this.aktiv)
     {
-      ((MonoBehaviour) this).StopAllCoroutines();
+      StopAllCoroutines();
       this.aktiv = false;
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.O.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AUS;
-      ((Renderer) this.G.renderer).material = this.AUS;
-      ((Renderer) this.A.renderer).material = this.AUS;
-      ((Renderer) this.A1.renderer).material = this.AUS2;
-      ((Renderer) this.B.renderer).material = this.AUS2;
-      ((Renderer) this.C.renderer).material = this.AUS2;
+      this.K.renderer.material = this.AUS;
+      this.O.renderer.material = this.AUS;
+      this.N.renderer.material = this.AUS;
+      this.G.renderer.material = this.AUS;
+      this.A.renderer.material = this.AUS;
+      this.A1.renderer.material = this.AUS2;
+      this.B.renderer.material = this.AUS2;
+      this.C.renderer.material = this.AUS2;
     }
     if (Strobo.pos == flag && this.aktiv && !this.onetime)
     {
       // onetime keeps the flash from restarting every frame while the strobe is held.
       this.onetime = true;
-      ((MonoBehaviour) this).StopAllCoroutines();
-      ((MonoBehaviour) this).StartCoroutine("programm4");
+      StopAllCoroutines();
+      StartCoroutine("programm4");
     }
     // Hand-offs: programm1 ends at timer 5, programm2 at -10, programm3 at 40. StopCoroutine by
     // name only stops coroutines started by name, so programm1 started directly as an IEnumerator
     // keeps running.
     if (this.timer == 5)
     {
-      ((MonoBehaviour) this).StopCoroutine("programm1");
-      ((MonoBehaviour) this).StartCoroutine("programm2");
+      StopCoroutine("programm1");
+      StartCoroutine("programm2");
     }
     if (this.timer == -10)
     {
-      ((MonoBehaviour) this).StopCoroutine("programm2");
-      ((MonoBehaviour) this).StartCoroutine("programm3");
+      StopCoroutine("programm2");
+      StartCoroutine("programm3");
     }
     // Update checks these values every frame, so a timer parked on 5, -10 or 40 restarts the next
     // program again and again until the new program resets timer to 0.
     if (this.timer != 40)
       return;
-    ((MonoBehaviour) this).StopCoroutine("programm3");
-    ((MonoBehaviour) this).StartCoroutine("programm1");
+    StopCoroutine("programm3");
+    StartCoroutine("programm1");
   }
 
   public virtual IEnumerator programm1()
@@ -114,56 +114,56 @@ public class Logo : MonoBehaviour
     // takes about 525 s.
     while (this.timer < 5)
     {
-      ((Renderer) this.A.renderer).material = this.AUS;
-      ((Renderer) this.K.renderer).material = this.AN;
+      this.A.renderer.material = this.AUS;
+      this.K.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.O.renderer).material = this.AN;
+      this.K.renderer.material = this.AUS;
+      this.O.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.O.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AN;
+      this.O.renderer.material = this.AUS;
+      this.N.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.N.renderer).material = this.AUS;
-      ((Renderer) this.G.renderer).material = this.AN;
+      this.N.renderer.material = this.AUS;
+      this.G.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.G.renderer).material = this.AUS;
-      ((Renderer) this.A.renderer).material = this.AN;
+      this.G.renderer.material = this.AUS;
+      this.A.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AN;
+      this.K.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.O.renderer).material = this.AN;
+      this.K.renderer.material = this.AUS;
+      this.O.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.O.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AN;
+      this.O.renderer.material = this.AUS;
+      this.N.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.N.renderer).material = this.AUS;
-      ((Renderer) this.G.renderer).material = this.AN;
+      this.N.renderer.material = this.AUS;
+      this.G.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AN;
+      this.K.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.O.renderer).material = this.AN;
+      this.K.renderer.material = this.AUS;
+      this.O.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.O.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AN;
+      this.O.renderer.material = this.AUS;
+      this.N.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AN;
+      this.K.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.O.renderer).material = this.AN;
+      this.K.renderer.material = this.AUS;
+      this.O.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AN;
+      this.K.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.A.renderer).material = this.AUS;
+      this.A.renderer.material = this.AUS;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.G.renderer).material = this.AUS;
+      this.G.renderer.material = this.AUS;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.N.renderer).material = this.AUS;
+      this.N.renderer.material = this.AUS;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.O.renderer).material = this.AUS;
+      this.O.renderer.material = this.AUS;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AUS;
+      this.K.renderer.material = this.AUS;
       yield return new WaitForSeconds(this.zeit);
       this.timer++;
     }
@@ -175,34 +175,34 @@ public class Logo : MonoBehaviour
     // The loop would run to -20, but Update switches away at -10, after ten passes of ten waits.
     while (this.timer > -20)
     {
-      ((Renderer) this.K.renderer).material = this.AN;
+      this.K.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.O.renderer).material = this.AN;
+      this.O.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AN;
+      this.K.renderer.material = this.AUS;
+      this.N.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.O.renderer).material = this.AUS;
-      ((Renderer) this.G.renderer).material = this.AN;
+      this.O.renderer.material = this.AUS;
+      this.G.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.N.renderer).material = this.AUS;
-      ((Renderer) this.A.renderer).material = this.AN;
+      this.N.renderer.material = this.AUS;
+      this.A.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.G.renderer).material = this.AUS;
-      ((Renderer) this.A.renderer).material = this.AN;
+      this.G.renderer.material = this.AUS;
+      this.A.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.G.renderer).material = this.AN;
+      this.G.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.A.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AN;
+      this.A.renderer.material = this.AUS;
+      this.N.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.G.renderer).material = this.AUS;
-      ((Renderer) this.O.renderer).material = this.AN;
+      this.G.renderer.material = this.AUS;
+      this.O.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.N.renderer).material = this.AUS;
-      ((Renderer) this.K.renderer).material = this.AN;
+      this.N.renderer.material = this.AUS;
+      this.K.renderer.material = this.AN;
       yield return new WaitForSeconds(this.zeit);
-      ((Renderer) this.O.renderer).material = this.AUS;
+      this.O.renderer.material = this.AUS;
       // Counts down so that the hand-off value -10 can't be mistaken for programm1's 5 or
       // programm3's 40.
       this.timer--;
@@ -215,17 +215,17 @@ public class Logo : MonoBehaviour
     // Adds 2 per 0.2 s pass, so it reaches 40 after 20 passes, about 4 s.
     while (this.timer < 40)
     {
-      ((Renderer) this.O.renderer).material = this.AUS;
-      ((Renderer) this.G.renderer).material = this.AUS;
-      ((Renderer) this.K.renderer).material = this.AN;
-      ((Renderer) this.N.renderer).material = this.AN;
-      ((Renderer) this.A.renderer).material = this.AN;
+      this.O.renderer.material = this.AUS;
+      this.G.renderer.material = this.AUS;
+      this.K.renderer.material = this.AN;
+      this.N.renderer.material = this.AN;
+      this.A.renderer.material = this.AN;
       yield return new WaitForSeconds(0.1f);
-      ((Renderer) this.O.renderer).material = this.AN;
-      ((Renderer) this.G.renderer).material = this.AN;
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AUS;
-      ((Renderer) this.A.renderer).material = this.AUS;
+      this.O.renderer.material = this.AN;
+      this.G.renderer.material = this.AN;
+      this.K.renderer.material = this.AUS;
+      this.N.renderer.material = this.AUS;
+      this.A.renderer.material = this.AUS;
       yield return new WaitForSeconds(0.1f);
       this.timer += 2;
     }
@@ -240,23 +240,23 @@ public class Logo : MonoBehaviour
     this.timer = 0;
     while (true)
     {
-      ((Renderer) this.K.renderer).material = this.AN;
-      ((Renderer) this.O.renderer).material = this.AN;
-      ((Renderer) this.N.renderer).material = this.AN;
-      ((Renderer) this.G.renderer).material = this.AN;
-      ((Renderer) this.A.renderer).material = this.AN;
-      ((Renderer) this.A1.renderer).material = this.AUS2;
-      ((Renderer) this.B.renderer).material = this.AUS2;
-      ((Renderer) this.C.renderer).material = this.AUS2;
+      this.K.renderer.material = this.AN;
+      this.O.renderer.material = this.AN;
+      this.N.renderer.material = this.AN;
+      this.G.renderer.material = this.AN;
+      this.A.renderer.material = this.AN;
+      this.A1.renderer.material = this.AUS2;
+      this.B.renderer.material = this.AUS2;
+      this.C.renderer.material = this.AUS2;
       yield return new WaitForSeconds(0.08f);
-      ((Renderer) this.K.renderer).material = this.AUS;
-      ((Renderer) this.O.renderer).material = this.AUS;
-      ((Renderer) this.N.renderer).material = this.AUS;
-      ((Renderer) this.G.renderer).material = this.AUS;
-      ((Renderer) this.A.renderer).material = this.AUS;
-      ((Renderer) this.A1.renderer).material = this.AN2;
-      ((Renderer) this.B.renderer).material = this.AN2;
-      ((Renderer) this.C.renderer).material = this.AN2;
+      this.K.renderer.material = this.AUS;
+      this.O.renderer.material = this.AUS;
+      this.N.renderer.material = this.AUS;
+      this.G.renderer.material = this.AUS;
+      this.A.renderer.material = this.AUS;
+      this.A1.renderer.material = this.AN2;
+      this.B.renderer.material = this.AN2;
+      this.C.renderer.material = this.AN2;
       yield return new WaitForSeconds(0.08f);
     }
   }
@@ -268,14 +268,14 @@ public class Logo : MonoBehaviour
   {
     while (true)
     {
-      ((Renderer) this.A1.renderer).material = this.AN2;
-      ((Renderer) this.C.renderer).material = this.AUS2;
+      this.A1.renderer.material = this.AN2;
+      this.C.renderer.material = this.AUS2;
       yield return new WaitForSeconds(0.05f);
-      ((Renderer) this.B.renderer).material = this.AN2;
-      ((Renderer) this.A1.renderer).material = this.AUS2;
+      this.B.renderer.material = this.AN2;
+      this.A1.renderer.material = this.AUS2;
       yield return new WaitForSeconds(0.05f);
-      ((Renderer) this.C.renderer).material = this.AN2;
-      ((Renderer) this.B.renderer).material = this.AUS2;
+      this.C.renderer.material = this.AN2;
+      this.B.renderer.material = this.AUS2;
       yield return new WaitForSeconds(0.05f);
     }
   }
@@ -285,22 +285,22 @@ public class Logo : MonoBehaviour
     bool mouseButtonUp = Input.GetMouseButtonUp(0);
     if (mouseButtonUp)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAN;
+      audio.Play();
     }
     bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
     if (mouseButtonUp1)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAUS;
+      audio.Play();
     }
   }
 
   public virtual IEnumerator delay()
   {
     yield return new WaitForSeconds(0.1f);
-    ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-    ((Component) this).audio.Play();
+    transform.localEulerAngles = this.posAN;
+    audio.Play();
   }
 
   public virtual void Main()

@@ -15,12 +15,12 @@ public class Nachster : MonoBehaviour
 	{
 		Boolean play = true;
 		// The guard stops at the last song, so the wrap to 0 below is never reached.
-		if (Input.GetKeyUp(KeyCode.O) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < ((Array)MusikPlayer.SongNames).Length - 1))
+		if (Input.GetKeyUp(KeyCode.O) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < MusikPlayer.SongNames.Length - 1))
 		{
 			MusikPlayer.SongNummer++;
 			StartCoroutine(MusikPlayer.laden());
 			
-			if (MusikPlayer.SongNummer > ((Array)MusikPlayer.SongNames).Length - 1 )
+			if (MusikPlayer.SongNummer > MusikPlayer.SongNames.Length - 1 )
 			{
 				MusikPlayer.SongNummer = 0;
 				StartCoroutine(MusikPlayer.laden());
@@ -31,12 +31,12 @@ public class Nachster : MonoBehaviour
 	public virtual void OnMouseOver()
 	{
 		Boolean play = true;
-		if (Input.GetMouseButtonUp(0) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < ((Array)MusikPlayer.SongNames).Length - 1))
+		if (Input.GetMouseButtonUp(0) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < MusikPlayer.SongNames.Length - 1))
 		{
 			MusikPlayer.SongNummer++;
 			StartCoroutine(MusikPlayer.laden());
 			
-			if (MusikPlayer.SongNummer > ((Array)MusikPlayer.SongNames).Length - 1)
+			if (MusikPlayer.SongNummer > MusikPlayer.SongNames.Length - 1)
 			{
 				MusikPlayer.SongNummer = 0;
 				StartCoroutine(MusikPlayer.laden());

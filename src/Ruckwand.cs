@@ -41,51 +41,51 @@ public class Ruckwand : MonoBehaviour
   /// <summary>
   /// Starts at posAUS so that the angle comparisons in Update start from the off state.
   /// </summary>
-  public virtual void Start() => ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
+  public virtual void Start() => transform.localEulerAngles = this.posAUS;
 
   public virtual void Update()
   {
     bool flag = true;
-    if (Input.GetKeyUp(KeyCode.F2) && ((Component) this).transform.localEulerAngles == this.posAUS)
-      ((MonoBehaviour) this).StartCoroutine(this.delay());
-    if (Input.GetKeyUp(KeyCode.F2) && ((Component) this).transform.localEulerAngles == this.posAN)
+    if (Input.GetKeyUp(KeyCode.F2) && transform.localEulerAngles == this.posAUS)
+      StartCoroutine(this.delay());
+    if (Input.GetKeyUp(KeyCode.F2) && transform.localEulerAngles == this.posAN)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAUS;
+      audio.Play();
     }
     // The three loops start together but run on their own timers, so they drift apart.
-    if ((int) Steuerung.stellung == 0 && !this.aktiv && ((Component) this).transform.localEulerAngles == this.posAN && !Strobo.pos)
+    if (Steuerung.stellung == 0 && !this.aktiv && transform.localEulerAngles == this.posAN && !Strobo.pos)
     {
       this.aktiv = true;
-      ((MonoBehaviour) this).StartCoroutine(this.programm1());
-      ((MonoBehaviour) this).StartCoroutine(this.programm2());
-      ((MonoBehaviour) this).StartCoroutine(this.programm3());
+      StartCoroutine(this.programm1());
+      StartCoroutine(this.programm2());
+      StartCoroutine(this.programm3());
     }
-    if ((int) Steuerung.stellung == 0 && ((Component) this).transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
+    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
     {
       this.aktiv = true;
-      ((MonoBehaviour) this).StartCoroutine(this.programm1());
-      ((MonoBehaviour) this).StartCoroutine(this.programm2());
-      ((MonoBehaviour) this).StartCoroutine(this.programm3());
+      StartCoroutine(this.programm1());
+      StartCoroutine(this.programm2());
+      StartCoroutine(this.programm3());
     }
     // Stopping by panel, switch or strobe ends all loops and sets every lamp to its off material,
     // since the loops could be stopped midway through a step.
-    if ((int) Steuerung.stellung == 1 && this.aktiv || ((Component) this).transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
+    if (Steuerung.stellung == 1 && this.aktiv || transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
     {
-      ((MonoBehaviour) this).StopAllCoroutines();
+      StopAllCoroutines();
       this.aktiv = false;
-      ((Renderer) this.G1.renderer).material = this.GR_AUS;
-      ((Renderer) this.G2.renderer).material = this.GR_AUS;
-      ((Renderer) this.G3.renderer).material = this.GR_AUS;
-      ((Renderer) this.G4.renderer).material = this.GR_AUS;
-      ((Renderer) this.G5.renderer).material = this.GR_AUS;
-      ((Renderer) this.A.renderer).material = this.W_AUS;
-      ((Renderer) this.B.renderer).material = this.W_AUS;
-      ((Renderer) this.C.renderer).material = this.W_AUS;
-      ((Renderer) this.FackelR.renderer).material = this.R_AUS;
-      ((Renderer) this.VulkanR.renderer).material = this.R_AUS;
-      ((Renderer) this.FackelG.renderer).material = this.G_AUS;
-      ((Renderer) this.VulkanO.renderer).material = this.O_AUS;
+      this.G1.renderer.material = this.GR_AUS;
+      this.G2.renderer.material = this.GR_AUS;
+      this.G3.renderer.material = this.GR_AUS;
+      this.G4.renderer.material = this.GR_AUS;
+      this.G5.renderer.material = this.GR_AUS;
+      this.A.renderer.material = this.W_AUS;
+      this.B.renderer.material = this.W_AUS;
+      this.C.renderer.material = this.W_AUS;
+      this.FackelR.renderer.material = this.R_AUS;
+      this.VulkanR.renderer.material = this.R_AUS;
+      this.FackelG.renderer.material = this.G_AUS;
+      this.VulkanO.renderer.material = this.O_AUS;
     }
   }
 
@@ -93,14 +93,14 @@ public class Ruckwand : MonoBehaviour
   {
     while (true)
     {
-      ((Renderer) this.A.renderer).material = this.W_AN;
-      ((Renderer) this.C.renderer).material = this.W_AUS;
+      this.A.renderer.material = this.W_AN;
+      this.C.renderer.material = this.W_AUS;
       yield return new WaitForSeconds(0.05f);
-      ((Renderer) this.B.renderer).material = this.W_AN;
-      ((Renderer) this.A.renderer).material = this.W_AUS;
+      this.B.renderer.material = this.W_AN;
+      this.A.renderer.material = this.W_AUS;
       yield return new WaitForSeconds(0.05f);
-      ((Renderer) this.C.renderer).material = this.W_AN;
-      ((Renderer) this.B.renderer).material = this.W_AUS;
+      this.C.renderer.material = this.W_AN;
+      this.B.renderer.material = this.W_AUS;
       yield return new WaitForSeconds(0.05f);
     }
   }
@@ -111,42 +111,42 @@ public class Ruckwand : MonoBehaviour
   /// </summary>
   public virtual IEnumerator programm2()
   {
-    ((Renderer) this.G1.renderer).material = this.GR_AN;
-    ((Renderer) this.G2.renderer).material = this.GR_AN;
-    ((Renderer) this.G3.renderer).material = this.GR_AN;
-    ((Renderer) this.G4.renderer).material = this.GR_AN;
-    ((Renderer) this.G5.renderer).material = this.GR_AN;
+    this.G1.renderer.material = this.GR_AN;
+    this.G2.renderer.material = this.GR_AN;
+    this.G3.renderer.material = this.GR_AN;
+    this.G4.renderer.material = this.GR_AN;
+    this.G5.renderer.material = this.GR_AN;
     while (true)
     {
-      ((Renderer) this.G1.renderer).material = this.GR_AUS;
-      ((Renderer) this.G2.renderer).material = this.GR_AN;
-      ((Renderer) this.G3.renderer).material = this.GR_AN;
-      ((Renderer) this.G4.renderer).material = this.GR_AN;
-      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      this.G1.renderer.material = this.GR_AUS;
+      this.G2.renderer.material = this.GR_AN;
+      this.G3.renderer.material = this.GR_AN;
+      this.G4.renderer.material = this.GR_AN;
+      this.G5.renderer.material = this.GR_AN;
       yield return new WaitForSeconds(0.1f);
-      ((Renderer) this.G1.renderer).material = this.GR_AN;
-      ((Renderer) this.G2.renderer).material = this.GR_AUS;
-      ((Renderer) this.G3.renderer).material = this.GR_AN;
-      ((Renderer) this.G4.renderer).material = this.GR_AN;
-      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      this.G1.renderer.material = this.GR_AN;
+      this.G2.renderer.material = this.GR_AUS;
+      this.G3.renderer.material = this.GR_AN;
+      this.G4.renderer.material = this.GR_AN;
+      this.G5.renderer.material = this.GR_AN;
       yield return new WaitForSeconds(0.1f);
-      ((Renderer) this.G1.renderer).material = this.GR_AN;
-      ((Renderer) this.G2.renderer).material = this.GR_AN;
-      ((Renderer) this.G3.renderer).material = this.GR_AUS;
-      ((Renderer) this.G4.renderer).material = this.GR_AN;
-      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      this.G1.renderer.material = this.GR_AN;
+      this.G2.renderer.material = this.GR_AN;
+      this.G3.renderer.material = this.GR_AUS;
+      this.G4.renderer.material = this.GR_AN;
+      this.G5.renderer.material = this.GR_AN;
       yield return new WaitForSeconds(0.1f);
-      ((Renderer) this.G1.renderer).material = this.GR_AN;
-      ((Renderer) this.G2.renderer).material = this.GR_AN;
-      ((Renderer) this.G3.renderer).material = this.GR_AN;
-      ((Renderer) this.G4.renderer).material = this.GR_AUS;
-      ((Renderer) this.G5.renderer).material = this.GR_AN;
+      this.G1.renderer.material = this.GR_AN;
+      this.G2.renderer.material = this.GR_AN;
+      this.G3.renderer.material = this.GR_AN;
+      this.G4.renderer.material = this.GR_AUS;
+      this.G5.renderer.material = this.GR_AN;
       yield return new WaitForSeconds(0.1f);
-      ((Renderer) this.G1.renderer).material = this.GR_AN;
-      ((Renderer) this.G2.renderer).material = this.GR_AN;
-      ((Renderer) this.G3.renderer).material = this.GR_AN;
-      ((Renderer) this.G4.renderer).material = this.GR_AN;
-      ((Renderer) this.G5.renderer).material = this.GR_AUS;
+      this.G1.renderer.material = this.GR_AN;
+      this.G2.renderer.material = this.GR_AN;
+      this.G3.renderer.material = this.GR_AN;
+      this.G4.renderer.material = this.GR_AN;
+      this.G5.renderer.material = this.GR_AUS;
       yield return new WaitForSeconds(0.1f);
     }
   }
@@ -158,16 +158,16 @@ public class Ruckwand : MonoBehaviour
   {
     while (true)
     {
-      ((Renderer) this.FackelG.renderer).material = this.G_AN;
-      ((Renderer) this.VulkanO.renderer).material = this.O_AN;
+      this.FackelG.renderer.material = this.G_AN;
+      this.VulkanO.renderer.material = this.O_AN;
       yield return new WaitForSeconds(0.3f);
-      ((Renderer) this.FackelR.renderer).material = this.R_AN;
-      ((Renderer) this.VulkanR.renderer).material = this.R_AN;
+      this.FackelR.renderer.material = this.R_AN;
+      this.VulkanR.renderer.material = this.R_AN;
       yield return new WaitForSeconds(0.3f);
-      ((Renderer) this.FackelR.renderer).material = this.R_AUS;
-      ((Renderer) this.VulkanR.renderer).material = this.R_AUS;
-      ((Renderer) this.FackelG.renderer).material = this.G_AUS;
-      ((Renderer) this.VulkanO.renderer).material = this.O_AUS;
+      this.FackelR.renderer.material = this.R_AUS;
+      this.VulkanR.renderer.material = this.R_AUS;
+      this.FackelG.renderer.material = this.G_AUS;
+      this.VulkanO.renderer.material = this.O_AUS;
       yield return new WaitForSeconds(0.3f);
     }
   }
@@ -177,22 +177,22 @@ public class Ruckwand : MonoBehaviour
     bool mouseButtonUp = Input.GetMouseButtonUp(0);
     if (mouseButtonUp)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAN;
+      audio.Play();
     }
     bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
     if (mouseButtonUp1)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAUS;
+      audio.Play();
     }
   }
 
   public virtual IEnumerator delay()
   {
     yield return new WaitForSeconds(0.1f);
-    ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-    ((Component) this).audio.Play();
+    transform.localEulerAngles = this.posAN;
+    audio.Play();
   }
 
   public virtual void Main()

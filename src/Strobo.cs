@@ -41,32 +41,32 @@ public class Strobo : MonoBehaviour
   public virtual void Update()
   {
     // The flashing starts whenever the transform sits at posAN and the panel is on.
-    if ((int) Steuerung.stellung == 0 && !Strobo.aktiv && ((Component) this).transform.localEulerAngles == this.posAN)
+    if (Steuerung.stellung == 0 && !Strobo.aktiv && transform.localEulerAngles == this.posAN)
     {
       Strobo.aktiv = true;
-      ((MonoBehaviour) this).StartCoroutine(this.stroboskop());
+      StartCoroutine(this.stroboskop());
     }
-    if ((int) Steuerung.stellung == 1 && Strobo.aktiv || ((Component) this).transform.localEulerAngles == this.posAUS && Strobo.aktiv)
+    if (Steuerung.stellung == 1 && Strobo.aktiv || transform.localEulerAngles == this.posAUS && Strobo.aktiv)
     {
       Strobo.aktiv = false;
-      ((MonoBehaviour) this).StopAllCoroutines();
-      ((Light) this.right.light).intensity = 0.0f;
-      ((Light) this.left.light).intensity = 0.0f;
-      ((Renderer) this.strobos[0].renderer).material = this.AUS;
-      ((Renderer) this.strobos[1].renderer).material = this.AUS;
-      ((Renderer) this.strobos[2].renderer).material = this.AUS;
-      ((Renderer) this.strobos[3].renderer).material = this.AUS;
-      RuntimeServices.SetProperty((object) this.halos[0].GetComponent("Halo"), "enabled", (object) false);
-      RuntimeServices.SetProperty((object) this.halos[1].GetComponent("Halo"), "enabled", (object) false);
-      RuntimeServices.SetProperty((object) this.halos[2].GetComponent("Halo"), "enabled", (object) false);
-      RuntimeServices.SetProperty((object) this.halos[3].GetComponent("Halo"), "enabled", (object) false);
+      StopAllCoroutines();
+      this.right.light.intensity = 0.0f;
+      this.left.light.intensity = 0.0f;
+      this.strobos[0].renderer.material = this.AUS;
+      this.strobos[1].renderer.material = this.AUS;
+      this.strobos[2].renderer.material = this.AUS;
+      this.strobos[3].renderer.material = this.AUS;
+      RuntimeServices.SetProperty(this.halos[0].GetComponent("Halo"), "enabled", false);
+      RuntimeServices.SetProperty(this.halos[1].GetComponent("Halo"), "enabled", false);
+      RuntimeServices.SetProperty(this.halos[2].GetComponent("Halo"), "enabled", false);
+      RuntimeServices.SetProperty(this.halos[3].GetComponent("Halo"), "enabled", false);
     }
     // Space press and release come in different frames, so pos holds for as long as the key is
     // down.
     if (Input.GetKeyDown(KeyCode.Space))
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAN;
+      audio.Play();
       Strobo.pos = true;
     }
     if (!Input.GetKeyUp(KeyCode.Space))
@@ -74,8 +74,8 @@ public class Strobo : MonoBehaviour
     // repeat is set only when a press came before this release.
     if (Strobo.pos)
       Strobo.repeat = true;
-    ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-    ((Component) this).audio.Play();
+    transform.localEulerAngles = this.posAUS;
+    audio.Play();
     Strobo.pos = false;
   }
 
@@ -84,8 +84,8 @@ public class Strobo : MonoBehaviour
     bool mouseButtonUp = Input.GetMouseButtonUp(0);
     if (mouseButtonUp)
     {
-      ((Component) this).transform.localEulerAngles = (Vector3) this.posAN;
-      ((Component) this).audio.Play();
+      transform.localEulerAngles = this.posAN;
+      audio.Play();
       Strobo.pos = true;
     }
     bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
@@ -93,8 +93,8 @@ public class Strobo : MonoBehaviour
       return;
     if (Strobo.pos)
       Strobo.repeat = true;
-    ((Component) this).transform.localEulerAngles = (Vector3) this.posAUS;
-    ((Component) this).audio.Play();
+    transform.localEulerAngles = this.posAUS;
+    audio.Play();
     Strobo.pos = false;
   }
 
@@ -103,30 +103,30 @@ public class Strobo : MonoBehaviour
     // Checks aktiv on every pass; the stop branch in Update also stops the coroutine directly.
     while (Strobo.aktiv)
     {
-      ((Light) this.right.light).intensity = 0.7f;
-      ((Light) this.left.light).intensity = 0.0f;
-      ((Renderer) this.strobos[0].renderer).material = this.AN;
-      ((Renderer) this.strobos[1].renderer).material = this.AN;
-      ((Renderer) this.strobos[2].renderer).material = this.AUS;
-      ((Renderer) this.strobos[3].renderer).material = this.AUS;
+      this.right.light.intensity = 0.7f;
+      this.left.light.intensity = 0.0f;
+      this.strobos[0].renderer.material = this.AN;
+      this.strobos[1].renderer.material = this.AN;
+      this.strobos[2].renderer.material = this.AUS;
+      this.strobos[3].renderer.material = this.AUS;
       // Halo is looked up by name and enabled through Boo runtime reflection, since the code has
       // no typed access to it.
-      RuntimeServices.SetProperty((object) this.halos[0].GetComponent("Halo"), "enabled", (object) true);
-      RuntimeServices.SetProperty((object) this.halos[1].GetComponent("Halo"), "enabled", (object) true);
-      RuntimeServices.SetProperty((object) this.halos[2].GetComponent("Halo"), "enabled", (object) false);
-      RuntimeServices.SetProperty((object) this.halos[3].GetComponent("Halo"), "enabled", (object) false);
+      RuntimeServices.SetProperty(this.halos[0].GetComponent("Halo"), "enabled", true);
+      RuntimeServices.SetProperty(this.halos[1].GetComponent("Halo"), "enabled", true);
+      RuntimeServices.SetProperty(this.halos[2].GetComponent("Halo"), "enabled", false);
+      RuntimeServices.SetProperty(this.halos[3].GetComponent("Halo"), "enabled", false);
       // freq is each half-period; at 0.05 s the sides swap 10 times a second.
       yield return new WaitForSeconds(Strobo.freq);
-      ((Light) this.right.light).intensity = 0.0f;
-      ((Light) this.left.light).intensity = 0.7f;
-      ((Renderer) this.strobos[0].renderer).material = this.AUS;
-      ((Renderer) this.strobos[1].renderer).material = this.AUS;
-      ((Renderer) this.strobos[2].renderer).material = this.AN;
-      ((Renderer) this.strobos[3].renderer).material = this.AN;
-      RuntimeServices.SetProperty((object) this.halos[0].GetComponent("Halo"), "enabled", (object) false);
-      RuntimeServices.SetProperty((object) this.halos[1].GetComponent("Halo"), "enabled", (object) false);
-      RuntimeServices.SetProperty((object) this.halos[2].GetComponent("Halo"), "enabled", (object) true);
-      RuntimeServices.SetProperty((object) this.halos[3].GetComponent("Halo"), "enabled", (object) true);
+      this.right.light.intensity = 0.0f;
+      this.left.light.intensity = 0.7f;
+      this.strobos[0].renderer.material = this.AUS;
+      this.strobos[1].renderer.material = this.AUS;
+      this.strobos[2].renderer.material = this.AN;
+      this.strobos[3].renderer.material = this.AN;
+      RuntimeServices.SetProperty(this.halos[0].GetComponent("Halo"), "enabled", false);
+      RuntimeServices.SetProperty(this.halos[1].GetComponent("Halo"), "enabled", false);
+      RuntimeServices.SetProperty(this.halos[2].GetComponent("Halo"), "enabled", true);
+      RuntimeServices.SetProperty(this.halos[3].GetComponent("Halo"), "enabled", true);
       yield return new WaitForSeconds(Strobo.freq);
     }
   }
