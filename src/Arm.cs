@@ -135,8 +135,6 @@ public class Arm : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// restart is never changed, so every comparison with it below tests for true.
-		bool restart = true;
 		// Switching on goes through delay(). Setting posAN here would let the next test, seeing
 		// the same key release in the same frame, switch straight back off.
 		if (Input.GetKeyUp(KeyCode.Alpha3) && transform.localEulerAngles == posAUS)
@@ -159,7 +157,7 @@ public class Arm : MonoBehaviour
 			StartCoroutine(deko1());
 			StartCoroutine(deko2());
 		}
-		if (Steuerung.stellung == 0 && transform.localEulerAngles == posAN && !aktiv && !Strobo.pos && Strobo.repeat == restart)
+		if (Steuerung.stellung == 0 && transform.localEulerAngles == posAN && !aktiv && !Strobo.pos && Strobo.repeat)
 		{
 			aktiv = true;
 			StartCoroutine(lichtwechsel1());
@@ -197,7 +195,7 @@ public class Arm : MonoBehaviour
 		}
 		// The show ends when the main control is at 1, the lever is off, or Strobo.pos is true.
 		// aktiv limits this to a single shut() call per stop.
-		if (Steuerung.stellung == 1 && aktiv || (transform.localEulerAngles == posAUS && aktiv || (Strobo.pos == restart && aktiv)))
+		if (Steuerung.stellung == 1 && aktiv || (transform.localEulerAngles == posAUS && aktiv || (Strobo.pos && aktiv)))
 		{
 			shut();
 		}

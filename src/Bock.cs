@@ -26,7 +26,6 @@ public class Bock : MonoBehaviour
 	
 	public void Update() 
 	{
-		var wahr = true;
 		
 		// Setting posAN here directly would let the check below see posAN in the same frame and
 		// turn the stand straight back off. The 0.1 s delay moves the change to a later frame.
@@ -57,7 +56,7 @@ public class Bock : MonoBehaviour
 			((Behaviour)halos[3].GetComponent("Halo")).enabled = true;
 		}
 		//STROBO AN
-		if(Steuerung.stellung == 0 && transform.localEulerAngles == posAN && !aktiv && !Strobo.pos && Strobo.repeat == wahr)
+		if(Steuerung.stellung == 0 && transform.localEulerAngles == posAN && !aktiv && !Strobo.pos && Strobo.repeat)
 		{
 			aktiv = true;
 			A.light.enabled = true;
@@ -74,7 +73,7 @@ public class Bock : MonoBehaviour
 
 		// && binds tighter than ||, so every clause needs aktiv. The lights go off when the
 		// control is at 1, the stand is at posAUS, or the strobe is running.
-		if(Steuerung.stellung == 1 && aktiv || transform.localEulerAngles == posAUS && aktiv || Strobo.pos == wahr && aktiv)
+		if(Steuerung.stellung == 1 && aktiv || transform.localEulerAngles == posAUS && aktiv || Strobo.pos && aktiv)
 		{
 			aktiv = false;
 			A.light.enabled = false;

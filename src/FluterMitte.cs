@@ -50,7 +50,6 @@ public void Start () {
 
 
 public void Update () {
-	bool wahr = true;
 	
 
 	
@@ -78,7 +77,7 @@ public void Update () {
 	// Runs every frame for as long as the condition holds, not just once. This forces all lamps,
 	// the spotlight and the mist to the off state while the central control, the off switch or
 	// strobe mode is in charge.
-	if (Steuerung.stellung == 1 || aktiv == false || Strobo.pos == wahr){
+	if (Steuerung.stellung == 1 || aktiv == false || Strobo.pos){
 		
 		// This also ends lichtwechsel, which otherwise never leaves its loop.
 		StopAllCoroutines();

@@ -67,7 +67,6 @@ public void Start () {
 	transform.localEulerAngles = posAUS;
 }
 public void Update () {
-	bool wahr = true;
 	//wenn der taste 7 gedrückt wird, und der Vorhang geschlossen ist
 	if (Input.GetKeyUp("7")&&transform.localEulerAngles==posAUS){
 		//setzt die Rotation des vorhanges auf posAN somit verschwindet er unter der Bühne
@@ -121,7 +120,7 @@ public void Update () {
 	// Its conditions include all of the previous block's, which has already set aktiv to true in
 	// the same frame. So this block only runs when aktiv was false and the previous block did not
 	// fire.
-	if(Steuerung.stellung == 0 && transform.localEulerAngles == posAN && aktiv==false && Strobo.pos == false && Strobo.repeat == wahr){
+	if(Steuerung.stellung == 0 && transform.localEulerAngles == posAN && aktiv==false && Strobo.pos == false && Strobo.repeat){
 		aktiv=true;
 		//Schaltet Fluterhalos auf der Vorhangreihe an
 		A.light.enabled = true;

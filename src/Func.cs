@@ -21,16 +21,15 @@ public class Func : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseOver()
 	{
-		Boolean re = true;
 		
-		if (Input.GetMouseButtonDown(0) && (Nebel.ready == re) && (!Nebel.einmal2) && (!Nebel.auto))
+		if (Input.GetMouseButtonDown(0) && Nebel.ready && (!Nebel.einmal2) && (!Nebel.auto))
 		{
 			Vector3 pos = transform.localPosition;
 			pos.y = -0.06f;
 			transform.localPosition = pos;
 		}
 		
-		if (Input.GetMouseButtonUp(0) && (Nebel.ready == re) && (!Nebel.einmal2) && (!Nebel.auto))
+		if (Input.GetMouseButtonUp(0) && Nebel.ready && (!Nebel.einmal2) && (!Nebel.auto))
 		{
 			Vector3 pos = transform.localPosition;
 			pos.y = 0;

@@ -47,7 +47,6 @@ public class GondelHinten : MonoBehaviour
 
   public virtual void Update()
   {
-    bool flag = true;
     // Switching on is delayed by 0.1 s so the off-branch below doesn't see posAN in the same frame
     // and turn the switch straight back off.
     if (Input.GetKeyUp(KeyCode.F5) && transform.localEulerAngles == this.posAUS)
@@ -63,22 +62,22 @@ public class GondelHinten : MonoBehaviour
     {
       this.aktiv = true;
       // Spots come back on only when the dropdown option allows them; the chase runs either way.
-      if (Dropdown.spots_m == flag)
+      if (Dropdown.spots_m)
         GondelHinten.spots = true;
       StartCoroutine(this.programm1());
     }
     // This restart path is reached once the strobe has been released; aktiv is false because the
     // strobe branch below stopped everything.
-    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
+    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat)
     {
       this.aktiv = true;
-      if (Dropdown.spots_m == flag)
+      if (Dropdown.spots_m)
         GondelHinten.spots = true;
       StartCoroutine(this.programm1());
     }
     // Holding the strobe stops this chase too; the two start branches above refuse to restart
     // while Strobo.pos is set.
-    if (Steuerung.stellung == 1 && this.aktiv || transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
+    if (Steuerung.stellung == 1 && this.aktiv || transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos && this.aktiv)
     {
       StopAllCoroutines();
       this.aktiv = false;
@@ -87,28 +86,28 @@ public class GondelHinten : MonoBehaviour
     // Runs every frame, so the lamps follow the spots flag and panel state at once; the else
     // branch also blanks the chase materials each frame, overriding programm1 whenever spots are
     // off.
-    if (Dropdown.spots_m == flag && GondelHinten.spots && Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN)
+    if (Dropdown.spots_m && GondelHinten.spots && Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN)
     {
-      this.gondelspots[0].light.enabled = flag;
-      this.gondelspots[1].light.enabled = flag;
-      this.gondelspots[2].light.enabled = flag;
-      this.gondelspots[3].light.enabled = flag;
-      this.gondelspots[4].light.enabled = flag;
-      this.gondelspots[5].light.enabled = flag;
-      this.gondelspots[6].light.enabled = flag;
-      this.gondelspots[7].light.enabled = flag;
-      this.gondelspots[8].light.enabled = flag;
-      this.gondelspots[9].light.enabled = flag;
-      this.gondelspots[10].light.enabled = flag;
-      this.gondelspots[11].light.enabled = flag;
-      this.gondelspots[12].light.enabled = flag;
-      this.gondelspots[13].light.enabled = flag;
-      this.gondelspots[14].light.enabled = flag;
-      this.gondelspots[15].light.enabled = flag;
-      this.gondelspots[16].light.enabled = flag;
-      this.gondelspots[17].light.enabled = flag;
-      this.gondelspots[18].light.enabled = flag;
-      this.gondelspots[19].light.enabled = flag;
+      this.gondelspots[0].light.enabled = true;
+      this.gondelspots[1].light.enabled = true;
+      this.gondelspots[2].light.enabled = true;
+      this.gondelspots[3].light.enabled = true;
+      this.gondelspots[4].light.enabled = true;
+      this.gondelspots[5].light.enabled = true;
+      this.gondelspots[6].light.enabled = true;
+      this.gondelspots[7].light.enabled = true;
+      this.gondelspots[8].light.enabled = true;
+      this.gondelspots[9].light.enabled = true;
+      this.gondelspots[10].light.enabled = true;
+      this.gondelspots[11].light.enabled = true;
+      this.gondelspots[12].light.enabled = true;
+      this.gondelspots[13].light.enabled = true;
+      this.gondelspots[14].light.enabled = true;
+      this.gondelspots[15].light.enabled = true;
+      this.gondelspots[16].light.enabled = true;
+      this.gondelspots[17].light.enabled = true;
+      this.gondelspots[18].light.enabled = true;
+      this.gondelspots[19].light.enabled = true;
       this.gondelspotmats[0].renderer.material = this.spotan;
       this.gondelspotmats[1].renderer.material = this.spotan;
       this.gondelspotmats[2].renderer.material = this.spotan;
@@ -199,14 +198,12 @@ public class GondelHinten : MonoBehaviour
   /// </summary>
   public virtual void OnMouseOver()
   {
-    bool mouseButtonUp = Input.GetMouseButtonUp(0);
-    if (mouseButtonUp)
+    if (Input.GetMouseButtonUp(0))
     {
       transform.localEulerAngles = this.posAN;
       audio.Play();
     }
-    bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
-    if (mouseButtonUp1)
+    if (Input.GetMouseButtonUp(1))
     {
       transform.localEulerAngles = this.posAUS;
       audio.Play();

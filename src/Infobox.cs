@@ -35,17 +35,11 @@ public class Infobox : MonoBehaviour {
 			connect = true;
 			
 		if (connect == true) {
-			var text11 = www1.data;
-			var text12 = text11.ToString();
-			text1 = text12;
+			text1 = www1.data;
 			
-			var text21 = www2.data;
-			var text22 = text21.ToString();
-			text2 = text22;
+			text2 = www2.data;
 			
-			var text31 = www3.data;
-			var text32 = text31.ToString();
-			text3 = text32;
+			text3 = www3.data;
 			}
 		}			
 	}

@@ -11,10 +11,9 @@ public class J1 : MonoBehaviour {
 	}
 	
 	void Update () {
-		var istEin = true;
 		if(Input.GetKeyUp("a")) laden();
 		// Lit only while the shared source plays this clip; another button's clip turns it off.
-		if (source.audio.clip == jingle && source.audio.isPlaying == istEin) renderer.material = AN; else renderer.material = AUS;
+		if (source.audio.clip == jingle && source.audio.isPlaying) renderer.material = AN; else renderer.material = AUS;
 	}
 	
 	void OnMouseOver (){

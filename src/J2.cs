@@ -10,11 +10,10 @@ public class J2 : MonoBehaviour {
 	}
 	
 	void Update () {
-		var istEin = true;
 		// Key b also fires J12, and J14 when left shift is held.
 		if(Input.GetKeyUp("b")) laden();
 		// Lit only while the shared source plays this clip and is playing.
-		if (source.audio.clip == jingle && source.audio.isPlaying == istEin) renderer.material = AN; else renderer.material = AUS;
+		if (source.audio.clip == jingle && source.audio.isPlaying) renderer.material = AN; else renderer.material = AUS;
 	}
 	
 	void OnMouseOver (){

@@ -10,11 +10,10 @@ public class J3 : MonoBehaviour {
 	}
 	
 	void Update () {
-		var istEin = true;
 		// Plain c fires even with left shift held, alongside J15.
 		if(Input.GetKeyUp("c")) laden();
 		// Lit only while the shared source plays this clip and is playing.
-		if (source.audio.clip == jingle && source.audio.isPlaying == istEin) renderer.material = AN; else renderer.material = AUS;
+		if (source.audio.clip == jingle && source.audio.isPlaying) renderer.material = AN; else renderer.material = AUS;
 	}
 	
 	void OnMouseOver (){

@@ -16,7 +16,6 @@ public partial class J5 : MonoBehaviour {
 	}
 
 	public  void  Update (){
-		var vrai = true;
 		
 		if(Input.GetKeyUp(KeyCode.F5))  	laden ();
 		
@@ -25,7 +24,7 @@ public partial class J5 : MonoBehaviour {
 		
 		// Material is "on" only while this button's clip is the one playing; another button
 		// loading its clip turns this one off next frame.
-		if(source.audio.clip==jingle && source.audio.isPlaying == vrai)	
+		if(source.audio.clip==jingle && source.audio.isPlaying)	
 					renderer.material=AN;
 		
 		else		renderer.material=AUS;								

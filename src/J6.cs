@@ -14,7 +14,6 @@ public partial class J6 : MonoBehaviour {
 	}
 
 	public  void  Update (){
-		var vrai = true;
 		
 		if(Input.GetKeyUp(KeyCode.F6))  	laden ();
 		
@@ -22,7 +21,7 @@ public partial class J6 : MonoBehaviour {
 		
 		
 		// Shows the "on" material only while the shared source plays this button's jingle.
-		if(source.audio.clip==jingle && source.audio.isPlaying == vrai)	
+		if(source.audio.clip==jingle && source.audio.isPlaying)	
 					renderer.material=AN;
 		
 		else		renderer.material=AUS;								

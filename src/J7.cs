@@ -14,7 +14,6 @@ public partial class J7 : MonoBehaviour {
 	}
 
 	public  void  Update (){
-		var vrai = true;
 		
 		if(Input.GetKeyUp(KeyCode.F7))  	laden ();
 		
@@ -22,7 +21,7 @@ public partial class J7 : MonoBehaviour {
 		
 		
 		// Checked every frame, so the material follows the shared source state.
-		if(source.audio.clip==jingle && source.audio.isPlaying == vrai)	
+		if(source.audio.clip==jingle && source.audio.isPlaying)	
 					renderer.material=AN;
 		
 		else		renderer.material=AUS;								

@@ -14,7 +14,6 @@ public partial class J8 : MonoBehaviour {
 	}
 
 	public  void  Update (){
-		var vrai = true;
 		
 		if(Input.GetKeyUp(KeyCode.F8))  	laden ();
 		
@@ -22,7 +21,7 @@ public partial class J8 : MonoBehaviour {
 		
 		
 		// Goes "on" only while this clip is playing on the shared source.
-		if(source.audio.clip==jingle && source.audio.isPlaying == vrai)	
+		if(source.audio.clip==jingle && source.audio.isPlaying)	
 					renderer.material=AN;
 		
 		else		renderer.material=AUS;								

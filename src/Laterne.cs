@@ -22,14 +22,9 @@ public class Laterne : MonoBehaviour
 
   public virtual void Update()
   {
-    int num;
     // Day is 7 to 21 inclusive: at time 7 or 21 the lamp is off, at 6 or 22 it is on.
-    if (this.TagNacht2.time <= 21)
-      num = this.TagNacht2.time >= 7 ? 1 : 0;
-    else
-      num = 0;
     // Material slot 1 must exist on this renderer, or the index throws every frame.
-    if (num != 0)
+    if (this.TagNacht2.time >= 7 && this.TagNacht2.time <= 21)
     {
       renderer.materials[1].shader = this.shader2;
       this.licht.light.enabled = false;

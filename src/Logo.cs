@@ -41,7 +41,6 @@ public class Logo : MonoBehaviour
 
   public virtual void Update()
   {
-    bool flag = true;
     if (Input.GetKeyUp(KeyCode.F1) && transform.localEulerAngles == this.posAUS)
       StartCoroutine(this.delay());
     if (Input.GetKeyUp(KeyCode.F1) && transform.localEulerAngles == this.posAN)
@@ -57,7 +56,7 @@ public class Logo : MonoBehaviour
     }
     // After the strobe is released, onetime marks that programm4 replaced the normal programs;
     // those are restarted here once.
-    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && this.onetime && !Strobo.pos && Strobo.repeat == flag)
+    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && this.onetime && !Strobo.pos && Strobo.repeat)
     {
       StopAllCoroutines();
       this.onetime = false;
@@ -79,7 +78,7 @@ public class Logo : MonoBehaviour
       this.B.renderer.material = this.AUS2;
       this.C.renderer.material = this.AUS2;
     }
-    if (Strobo.pos == flag && this.aktiv && !this.onetime)
+    if (Strobo.pos && this.aktiv && !this.onetime)
     {
       // onetime keeps the flash from restarting every frame while the strobe is held.
       this.onetime = true;
@@ -282,14 +281,12 @@ public class Logo : MonoBehaviour
 
   public virtual void OnMouseOver()
   {
-    bool mouseButtonUp = Input.GetMouseButtonUp(0);
-    if (mouseButtonUp)
+    if (Input.GetMouseButtonUp(0))
     {
       transform.localEulerAngles = this.posAN;
       audio.Play();
     }
-    bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
-    if (mouseButtonUp1)
+    if (Input.GetMouseButtonUp(1))
     {
       transform.localEulerAngles = this.posAUS;
       audio.Play();

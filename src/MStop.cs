@@ -21,9 +21,8 @@ public class MStop : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseOver()
 	{
-		Boolean stop = true;
 		
-		if (Input.GetMouseButtonUp(0) && (MusikPlayer.playeron == stop))
+		if (Input.GetMouseButtonUp(0) && MusikPlayer.playeron)
 		{
 			musicobject.audio.Stop();
 			MusikPlayer.paused = true;

@@ -28,9 +28,8 @@ public class Mov1 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Starten.operate picks between the texture sequence and the logo on every frame.
-        if (Starten.operate == flag)
+        if (Starten.operate)
             GetComponent<Renderer>().material.mainTexture = textures[i];
         else
             GetComponent<Renderer>().material.mainTexture = logo;

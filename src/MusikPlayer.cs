@@ -33,16 +33,14 @@ public class MusikPlayer : MonoBehaviour
 		{
 			ttitel = (SongNummer+1)+". " + Path.GetFileNameWithoutExtension(SongNames[SongNummer]);
 			
-			// This keeps the first 20 characters, for example a 27 character title becomes 20
-			// characters.
-			if (ttitel.Length > 20) ttitel = ttitel.Substring(0, (ttitel.Length + (20-ttitel.Length)));
+			if (ttitel.Length > 20) ttitel = ttitel.Substring(0, 20);
 		}
 		else
 		{
 			ttitel = String.Empty;
 		}
 		
-		((TextMesh)titel.GetComponent(typeof(TextMesh))).text = ttitel.ToString();
+		((TextMesh)titel.GetComponent(typeof(TextMesh))).text = ttitel;
 		
 		// Switching off also resets to the first song, so the next start always begins at song 1.
 		if (!playeron)

@@ -13,9 +13,8 @@ public class Nachster : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		Boolean play = true;
 		// The guard stops at the last song, so the wrap to 0 below is never reached.
-		if (Input.GetKeyUp(KeyCode.O) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < MusikPlayer.SongNames.Length - 1))
+		if (Input.GetKeyUp(KeyCode.O) && MusikPlayer.playeron && (MusikPlayer.SongNummer < MusikPlayer.SongNames.Length - 1))
 		{
 			MusikPlayer.SongNummer++;
 			StartCoroutine(MusikPlayer.laden());
@@ -30,8 +29,7 @@ public class Nachster : MonoBehaviour
 	
 	public virtual void OnMouseOver()
 	{
-		Boolean play = true;
-		if (Input.GetMouseButtonUp(0) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer < MusikPlayer.SongNames.Length - 1))
+		if (Input.GetMouseButtonUp(0) && MusikPlayer.playeron && (MusikPlayer.SongNummer < MusikPlayer.SongNames.Length - 1))
 		{
 			MusikPlayer.SongNummer++;
 			StartCoroutine(MusikPlayer.laden());

@@ -34,8 +34,7 @@ public class Nebel : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		Boolean play = true;
-		if ((Input.GetKey(KeyCode.N) && ready && !auto) || (Startvol.start == play && ready && !auto))
+		if ((Input.GetKey(KeyCode.N) && ready && !auto) || (Startvol.start && ready && !auto))
 		{
 			particleSystem.Play();
 			fogging = true;
@@ -47,7 +46,7 @@ public class Nebel : MonoBehaviour
 		}
 		
 		// einmal makes the looping fog sound start once per press instead of every frame.
-		if ((Input.GetKeyDown(KeyCode.N) && ready & !einmal && !auto) || (Startvol.start == play && ready && !einmal && !auto))
+		if ((Input.GetKeyDown(KeyCode.N) && ready & !einmal && !auto) || (Startvol.start && ready && !einmal && !auto))
 		{
 			einmal=true;
 			einmal2=false;
@@ -63,7 +62,7 @@ public class Nebel : MonoBehaviour
 		}
 		
 		// onetime ensures the 20 second warm-up is started only once per power-on.
-		if (NebelPower.power == play && !onetime)
+		if (NebelPower.power && !onetime)
 		{
 			onetime=true;
 			StartCoroutine("warmup");
@@ -74,11 +73,11 @@ public class Nebel : MonoBehaviour
 		if (fogging) ((TextMesh)text.GetComponent("TextMesh")).text = "Running\nVolume 100%";
 			else if (!fogging && ready && !Timer.timer) ((TextMesh)text.GetComponent("TextMesh")).text = "Ready\n  To Fog";
 		
-		if (!ready && NebelPower.power == play) ((TextMesh)text.GetComponent("TextMesh")).text = "Warming\n    UP";
+		if (!ready && NebelPower.power) ((TextMesh)text.GetComponent("TextMesh")).text = "Warming\n    UP";
 		
-		if (ready && Manual.manual == play) ((TextMesh)text.GetComponent("TextMesh")).text = "Manual\n   100%";
+		if (ready && Manual.manual) ((TextMesh)text.GetComponent("TextMesh")).text = "Manual\n   100%";
 			
-		if (ready && Timer.timer == play) ((TextMesh)text.GetComponent("TextMesh")).text = "Count in sec\n" + Timer.count;
+		if (ready && Timer.timer) ((TextMesh)text.GetComponent("TextMesh")).text = "Count in sec\n" + Timer.count;
 		
 		// Power-off clears readiness, so the warm-up must run again after the next power-on.
 		if (!NebelPower.power)

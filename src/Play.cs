@@ -22,9 +22,8 @@ public class Play : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseOver()
 	{
-		Boolean pla= true;
 
-		if (Input.GetMouseButtonUp(0) && (MusikPlayer.playeron == pla) && (!musicobject.audio.isPlaying) && (MusikPlayer.paused == pla))
+		if (Input.GetMouseButtonUp(0) && MusikPlayer.playeron && (!musicobject.audio.isPlaying) && MusikPlayer.paused)
 		{
 			// The song is reloaded from disk rather than resumed, so playback restarts from the
 			// beginning.
@@ -32,7 +31,7 @@ public class Play : MonoBehaviour
 			MusikPlayer.paused = false;
 		}
 		
-		if (Input.GetMouseButtonUp(1) && (MusikPlayer.playeron == pla) && (musicobject.audio.isPlaying == pla))
+		if (Input.GetMouseButtonUp(1) && MusikPlayer.playeron && musicobject.audio.isPlaying)
 		{
 			musicobject.audio.Pause();
 			MusikPlayer.paused = true;

@@ -45,7 +45,6 @@ public class Ruckwand : MonoBehaviour
 
   public virtual void Update()
   {
-    bool flag = true;
     if (Input.GetKeyUp(KeyCode.F2) && transform.localEulerAngles == this.posAUS)
       StartCoroutine(this.delay());
     if (Input.GetKeyUp(KeyCode.F2) && transform.localEulerAngles == this.posAN)
@@ -61,7 +60,7 @@ public class Ruckwand : MonoBehaviour
       StartCoroutine(this.programm2());
       StartCoroutine(this.programm3());
     }
-    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat == flag)
+    if (Steuerung.stellung == 0 && transform.localEulerAngles == this.posAN && !this.aktiv && !Strobo.pos && Strobo.repeat)
     {
       this.aktiv = true;
       StartCoroutine(this.programm1());
@@ -70,7 +69,7 @@ public class Ruckwand : MonoBehaviour
     }
     // Stopping by panel, switch or strobe ends all loops and sets every lamp to its off material,
     // since the loops could be stopped midway through a step.
-    if (Steuerung.stellung == 1 && this.aktiv || transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos == flag && this.aktiv)
+    if (Steuerung.stellung == 1 && this.aktiv || transform.localEulerAngles == this.posAUS && this.aktiv || Strobo.pos && this.aktiv)
     {
       StopAllCoroutines();
       this.aktiv = false;
@@ -174,14 +173,12 @@ public class Ruckwand : MonoBehaviour
 
   public virtual void OnMouseOver()
   {
-    bool mouseButtonUp = Input.GetMouseButtonUp(0);
-    if (mouseButtonUp)
+    if (Input.GetMouseButtonUp(0))
     {
       transform.localEulerAngles = this.posAN;
       audio.Play();
     }
-    bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
-    if (mouseButtonUp1)
+    if (Input.GetMouseButtonUp(1))
     {
       transform.localEulerAngles = this.posAUS;
       audio.Play();

@@ -23,9 +23,8 @@ public class Startvol : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseOver()
 	{
-		Boolean re = true;
 		
-		if (Input.GetMouseButtonDown(0) && (Nebel.ready == re))
+		if (Input.GetMouseButtonDown(0) && Nebel.ready)
 		{
 			Vector3 pos = transform.localPosition;
 			pos.y = -0.06f;
@@ -34,7 +33,7 @@ public class Startvol : MonoBehaviour
 			Timer.timer = false;
 		}
 		
-		if (Input.GetMouseButtonUp(0) && (Nebel.ready == re) && (!Nebel.einmal2))
+		if (Input.GetMouseButtonUp(0) && Nebel.ready && (!Nebel.einmal2))
 		{
 			Vector3 pos = transform.localPosition;
 			pos.y = 0;

@@ -81,15 +81,13 @@ public class Strobo : MonoBehaviour
 
   public virtual void OnMouseOver()
   {
-    bool mouseButtonUp = Input.GetMouseButtonUp(0);
-    if (mouseButtonUp)
+    if (Input.GetMouseButtonUp(0))
     {
       transform.localEulerAngles = this.posAN;
       audio.Play();
       Strobo.pos = true;
     }
-    bool mouseButtonUp1 = Input.GetMouseButtonUp(1);
-    if (!mouseButtonUp1)
+    if (!Input.GetMouseButtonUp(1))
       return;
     if (Strobo.pos)
       Strobo.repeat = true;

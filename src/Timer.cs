@@ -25,9 +25,8 @@ public class Timer : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseOver()
 	{
-		Boolean re = true;
 		
-		if (Input.GetMouseButtonUp(0) && (Nebel.ready == re) && (count < 99))
+		if (Input.GetMouseButtonUp(0) && Nebel.ready && (count < 99))
 		{
 			timer = true;
 			count+=1;

@@ -13,9 +13,8 @@ public class Vorheriger : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		Boolean play = true;
 		// The guard stops at the first song, so the clamp to 0 below is never reached.
-		if (Input.GetKeyUp(KeyCode.L) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer > 0))
+		if (Input.GetKeyUp(KeyCode.L) && MusikPlayer.playeron && (MusikPlayer.SongNummer > 0))
 		{
 			MusikPlayer.SongNummer--;
 			StartCoroutine(MusikPlayer.laden());
@@ -30,9 +29,8 @@ public class Vorheriger : MonoBehaviour
 	
 	public virtual void OnMouseOver()
 	{
-		Boolean play = true;
 		
-		if (Input.GetMouseButtonUp(0) && (MusikPlayer.playeron == play) && (MusikPlayer.SongNummer > 0))
+		if (Input.GetMouseButtonUp(0) && MusikPlayer.playeron && (MusikPlayer.SongNummer > 0))
 		{
 			MusikPlayer.SongNummer--;
 			StartCoroutine(MusikPlayer.laden());

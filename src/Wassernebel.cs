@@ -23,9 +23,8 @@ public class Wassernebel : MonoBehaviour
 		{
 			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = true;
 			leuchte.transform.renderer.material = AN;
-			float y;
 			Vector3 pos = transform.localPosition;
-			pos.y = y = -0.35f;
+			pos.y = -0.35f;
 			transform.localPosition = pos;
 			audio.Play();
 		}
@@ -33,10 +32,8 @@ public class Wassernebel : MonoBehaviour
 		if (Input.GetKeyUp (KeyCode.P)) {
 			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = false;
 			leuchte.transform.renderer.material = AUS;
-			// y only mirrors the value put into pos.y; its type has no effect.
-			int y;
 			Vector3 pos = transform.localPosition;
-			pos.y = y = 0;
+			pos.y = 0;
 			transform.localPosition = pos;
 			audio.Play();
 		}
@@ -50,9 +47,8 @@ public class Wassernebel : MonoBehaviour
 		{
 			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = true;
 			leuchte.transform.renderer.material = AN;
-			float y;
 			Vector3 pos = transform.localPosition;
-			pos.y = y = -0.35f;
+			pos.y = -0.35f;
 			transform.localPosition = pos;
 			audio.Play();
 		}
@@ -63,9 +59,8 @@ public class Wassernebel : MonoBehaviour
 		{
 			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = false;
 			leuchte.transform.renderer.material = AUS;
-			int y;
 			Vector3 pos = transform.localPosition;
-			pos.y = y = 0;
+			pos.y = 0;
 			transform.localPosition = pos;
 			audio.Play();
 		}

@@ -27,7 +27,6 @@ public class Welle : MonoBehaviour
 	public void Update ()
 		{
 		
-		bool schalter = true;
 	
 		
 			//bool logics:	
@@ -69,7 +68,7 @@ public class Welle : MonoBehaviour
 				if (transform.localEulerAngles == posAN)
 					if (!aktiv)
 						if (Strobo.pos == false )
-							if (Strobo.repeat == schalter ) {
+							if (Strobo.repeat) {
 								aktiv = true;
 				
 								A.light.enabled = true;
