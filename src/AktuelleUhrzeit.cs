@@ -1,8 +1,6 @@
 using System;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class AktuelleUhrzeit : MonoBehaviour

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Lever switched by key 3 or the mouse. While it sits at posAN and Steuerung.stellung is 0, one

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 /// <summary>
 /// Like AussenSchalter, but it drives four lamps. lampen needs at least four entries, and any

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 /// <summary>
 /// Switches the view between the cameras in cam and three held views (pult, jingle, fog). Each

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 /// <summary>
 /// Reports the gates through a control lamp, and opens or closes the entrance (c) and exit (v) by

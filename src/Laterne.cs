@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 /// <summary>
 /// Street lamp that is dark by day and lit at night, based on TagNacht2.time.

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Strobe button: held with the space bar or left mouse button, released with space or right click.
