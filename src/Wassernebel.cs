@@ -21,7 +21,7 @@ public class Wassernebel : MonoBehaviour
 		// Held key: P down lowers the button by 0.35 and shows the mist, P up resets it.
 		if(Input.GetKeyDown (KeyCode.P))
 		{
-			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = true;
+			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).emit = true;
 			leuchte.transform.renderer.material = AN;
 			Vector3 pos = transform.localPosition;
 			pos.y = -0.35f;
@@ -30,7 +30,7 @@ public class Wassernebel : MonoBehaviour
 		}
 		
 		if (Input.GetKeyUp (KeyCode.P)) {
-			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = false;
+			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).emit = false;
 			leuchte.transform.renderer.material = AUS;
 			Vector3 pos = transform.localPosition;
 			pos.y = 0;
@@ -45,7 +45,7 @@ public class Wassernebel : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown (0)) 
 		{
-			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = true;
+			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).emit = true;
 			leuchte.transform.renderer.material = AN;
 			Vector3 pos = transform.localPosition;
 			pos.y = -0.35f;
@@ -57,7 +57,7 @@ public class Wassernebel : MonoBehaviour
 		// until the next release over it.
 		if (Input.GetMouseButtonUp (0))
 		{
-			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = false;
+			((ParticleEmitter)particles.GetComponent(typeof(ParticleEmitter))).emit = false;
 			leuchte.transform.renderer.material = AUS;
 			Vector3 pos = transform.localPosition;
 			pos.y = 0;

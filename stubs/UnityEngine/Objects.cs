@@ -117,7 +117,6 @@ namespace UnityEngine
 		public Light light { get { return gameObject.light; } }
 		public Camera camera { get { return gameObject.camera; } }
 		public ParticleSystem particleSystem { get { return gameObject.particleSystem; } }
-		public ParticleEmitter particleEmitter { get { return gameObject.GetComponent<ParticleEmitter>(); } }
 		public HingeJoint hingeJoint { get { return gameObject.GetComponent<HingeJoint>(); } }
 		public GUIText guiText { get { return gameObject.GetComponent<GUIText>(); } }
 		public GUIElement guiElement { get { return gameObject.GetComponent<GUIText>(); } }
