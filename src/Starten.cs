@@ -15,7 +15,7 @@ public class Starten : MonoBehaviour
 	public bool onetime = false;
 	[NonSerialized]
 	public static bool operate = false;
-	public new GameObject mesh;
+	public GameObject mesh;
 	public GameObject[] platte;
 	
 	//Standardfunktion des Scrips//	

@@ -8,7 +8,7 @@ public class Steuerung : MonoBehaviour
 	public Vector3 posAUS;
 	public Vector3 posAUFBAU;
 	public Gondel1 Gondel1;
-	public new GameObject meep;
+	public GameObject meep;
 	[NonSerialized]
 	public static int stellung = 1;
 	
